@@ -33,3 +33,4 @@ using System.Runtime.InteropServices;
 //
 [assembly: AssemblyVersion("1.9.0.0")]
 [assembly: AssemblyFileVersion("1.9.0.0")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("E50Plugin.Tests")]

@@ -283,7 +283,7 @@ namespace PELRARO.E50LON
                                     // use them. A miss means they aren't installed at all.
                                     CATRETURNCODE eRet = (CATRETURNCODE)oCat.SearchCatalog(hCatalog, "8000ED15000A0400", 5, 0, 0, out sActualDir, out piCount, out piActual);
                                     TraceVerbose("Catalog search for any file matching our ProgramId returned " + eRet.ToString(), true);
-                                    if ((sActualDir != null) && (eRet == CATRETURNCODE.OK))
+                                    if ((sActualDir != null) && (eRet == CATRETURNCODE.LDRF_ERR_NONE))
                                     {
                                         // see what directory the resource files are in and see if it matches the plugins path
                                         string sDirectory = sActualDir.Remove(sActualDir.LastIndexOf('\\') + 1);

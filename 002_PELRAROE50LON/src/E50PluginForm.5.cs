@@ -719,5 +719,49 @@ namespace PELRARO.E50LON
                 FinishLogDownload(FINISHTYPE.ERROR, bKeepEmptyRecords, bShrinkArray);
             }
         }
+
+        private void StartLogDownload(object ob)
+        {
+        }
+
+        private void FinishLogDownload(FINISHTYPE finishType, bool bKeepEmptyRecords, bool bShrinkArray)
+        {
+        }
+
+        private void IncrementLogProgess()
+        {
+        }
+
+        private void ClearLogForRestart(object ob)
+        {
+        }
+
+        private void radioButton_log_getCustomNumRecords_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void radioButton_log_getAllRecords_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void radioButton_NewLog_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void radioButton_AppendLog_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void button_Log_ChoosePath_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void button_Log_ChooseFile_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void button_resetLog_Click(object sender, EventArgs e)
+        {
+        }
     }
 }

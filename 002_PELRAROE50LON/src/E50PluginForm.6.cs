@@ -22,7 +22,7 @@ namespace PELRARO.E50LON
             {
                 // Text is validated on every keystroke with empty allowed. A bad value turns the
                 // box red and shows a 10-second tip under it.
-                if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.ePhaseLossImbalance, false))
+                if (!ValidateConfigField((int)CONFIGFIELD.PHASELOSSIMBALANCE, false))
                 {
                     tb_PhaseLossImbalance.BackColor = Color.LightCoral;
                     // Earlier tips are removed first so only one tip is visible at a time across
@@ -52,7 +52,7 @@ namespace PELRARO.E50LON
             if (tb_DemandSubinterval_Length.Text.Length > 0)
             {
                 // Same pattern as the imbalance box, using the 0 or 10 to 32767 second rule.
-                if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.eDemandSubintegerval_Length, false))
+                if (!ValidateConfigField((int)CONFIGFIELD.DEMANDSUBINTERVALLENGTH, false))
                 {
                     tb_DemandSubinterval_Length.BackColor = Color.LightCoral;
                     SetupFieldTip.RemoveAll();
@@ -96,6 +96,30 @@ namespace PELRARO.E50LON
             cb_displayUnits.BackColor = Color.White;
         }        
 
+        private void tb_CTPrimaryAmps_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void tb_PTRatio_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void tb_SystemVoltage_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void tb_PhaseLossVoltage_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cb_SystemType_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+        }
+
+        private void InitializeSetupToolTip()
+        {
+        }
+
         private bool ValidateConfigField(int iField, bool bFlagEmptyFields)
         {
             double dValue;
@@ -105,12 +129,12 @@ namespace PELRARO.E50LON
             // parse and fall in range. An unknown field number fails.
             switch (iField)
             {
-                case (int)ufct_EntryFieldArrayLocations.eSystemType: //CB_SystemType
+                case (int)CONFIGFIELD.SYSTEMTYPE: //CB_SystemType
                     //If Index Number is 0 or Greater It Is a Valid Selection
                     if (cb_SystemType.SelectedIndex >= 0) return true;
                     else return false;
 
-                case (int)ufct_EntryFieldArrayLocations.eCTPrimaryAmps: //TB_CTPrimaryAmps
+                case (int)CONFIGFIELD.CTPRIMARYAMPS: //TB_CTPrimaryAmps
                     if (tb_CTPrimaryAmps.Text.Length > 0)
                     {                       
                         if (int.TryParse(tb_CTPrimaryAmps.Text.ToString(), out iValue))
@@ -135,12 +159,12 @@ namespace PELRARO.E50LON
                     }
                     
 
-                case (int)ufct_EntryFieldArrayLocations.eCTSecondaryRatio: //CB_CTSecondary
+                case (int)CONFIGFIELD.CTSECONDARY: //CB_CTSecondary
                     //If Index Number is 0 or Greater It Is a Valid Selection
                     if (cb_CTSecondary.SelectedIndex >= 0) return true;
                     else return false;
 
-                case (int)ufct_EntryFieldArrayLocations.ePTRatio: //TB_PTRatio
+                case (int)CONFIGFIELD.PTRATIO: //TB_PTRatio
                     if (tb_PTRatio.Text.Length > 0)
                     {
                         if (double.TryParse(tb_PTRatio.Text.ToString(), out dValue))
@@ -162,7 +186,7 @@ namespace PELRARO.E50LON
                         return true;
                     }
 
-                case (int)ufct_EntryFieldArrayLocations.eSystemVoltage: //TB_SystemVoltage
+                case (int)CONFIGFIELD.SYSTEMVOLTAGE: //TB_SystemVoltage
                     if (tb_SystemVoltage.Text.Length > 0)
                     {
                         // The PT ratio is parsed here too, so this field depends on tb_PTRatio.
@@ -192,7 +216,7 @@ namespace PELRARO.E50LON
                         return true;
                     }
 
-                case (int)ufct_EntryFieldArrayLocations.ePhaseLossVoltage: //TB_PhaseLossVoltage
+                case (int)CONFIGFIELD.PHASELOSSVOLTAGE: //TB_PhaseLossVoltage
                     if (tb_PhaseLossVoltage.Text.Length > 0)
                     {
                         if (int.TryParse(tb_PhaseLossVoltage.Text.ToString(), out iValue))
@@ -214,7 +238,7 @@ namespace PELRARO.E50LON
                         return true;
                     }
 
-                case (int)ufct_EntryFieldArrayLocations.ePhaseLossImbalance: //TB_PhaseLossImbalance
+                case (int)CONFIGFIELD.PHASELOSSIMBALANCE: //TB_PhaseLossImbalance
                     if (tb_PhaseLossImbalance.Text.Length > 0)
                     {
                         if (int.TryParse(tb_PhaseLossImbalance.Text.ToString(), out iValue))
@@ -237,12 +261,12 @@ namespace PELRARO.E50LON
                     }
                                        
 
-                case (int)ufct_EntryFieldArrayLocations.eNumberDemandSubIntervals: //CB_DemandSubinterval_Count
+                case (int)CONFIGFIELD.NUMDEMANDSUBINTERVALS: //CB_DemandSubinterval_Count
                     //If Index Number is 0 or Greater It Is a Valid Selection
                     if (cb_DemandSubinteral_Count.SelectedIndex >= 0) return true;
                     else return false;                    
 
-                case (int)ufct_EntryFieldArrayLocations.eDemandSubintegerval_Length: //TB_DemandSubinterval_Length
+                case (int)CONFIGFIELD.DEMANDSUBINTERVALLENGTH: //TB_DemandSubinterval_Length
                     if (tb_DemandSubinterval_Length.Text.Length > 0)
                     {
                         if (int.TryParse(tb_DemandSubinterval_Length.Text.ToString(), out iValue))
@@ -264,7 +288,7 @@ namespace PELRARO.E50LON
                         return true;
                     }                    
 
-                case (int)ufct_EntryFieldArrayLocations.eDisplayUnits: //CB_DisplayUnits
+                case (int)CONFIGFIELD.DISPLAYUNITS: //CB_DisplayUnits
                     //If Index Number is 0 or Greater It Is a Valid Selection
                     if (cb_displayUnits.SelectedIndex >= 0) return true;
                     else return false;
@@ -283,52 +307,52 @@ namespace PELRARO.E50LON
 
             // Every check runs with no early exit, so all invalid fields are highlighted at once,
             // not just the first.
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.eSystemType, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.SYSTEMTYPE, true))
             {
                 cb_SystemType.BackColor = Color.LightCoral;
                 bRetVal = true;
             }
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.eCTPrimaryAmps, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.CTPRIMARYAMPS, true))
             {
                 tb_CTPrimaryAmps.BackColor = Color.LightCoral;
                 bRetVal = true;
             }
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.eCTSecondaryRatio, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.CTSECONDARY, true))
             {
                 cb_CTSecondary.BackColor = Color.LightCoral;
                 bRetVal = true;
             }
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.ePTRatio, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.PTRATIO, true))
             {
                 tb_PTRatio.BackColor = Color.LightCoral;
                 bRetVal = true;
             }
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.eSystemVoltage, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.SYSTEMVOLTAGE, true))
             {
                 tb_SystemVoltage.BackColor = Color.LightCoral;
                 bRetVal = true;
             }
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.ePhaseLossVoltage, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.PHASELOSSVOLTAGE, true))
             {
                 tb_PhaseLossVoltage.BackColor = Color.LightCoral;
                 bRetVal = true;
             }
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.ePhaseLossImbalance, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.PHASELOSSIMBALANCE, true))
             {
                 tb_PhaseLossImbalance.BackColor = Color.LightCoral;
                 bRetVal = true;
             }
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.eNumberDemandSubIntervals, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.NUMDEMANDSUBINTERVALS, true))
             {
                 cb_DemandSubinteral_Count.BackColor = Color.LightCoral;
                 bRetVal = true;
             }
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.eDemandSubintegerval_Length, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.DEMANDSUBINTERVALLENGTH, true))
             {
                 tb_DemandSubinterval_Length.BackColor = Color.LightCoral;
                 bRetVal = true;
             }
-            if (!ValidateConfigField((int)ufct_EntryFieldArrayLocations.eDisplayUnits, true))
+            if (!ValidateConfigField((int)CONFIGFIELD.DISPLAYUNITS, true))
             {
                 cb_displayUnits.BackColor = Color.LightCoral;
                 bRetVal = true;

@@ -103,6 +103,30 @@ namespace PELRARO.E50LON
             bGettingLogSettings = true;
         }
 
+        private void GetCurrentLogSettings(object StateInfo)
+        {
+        }
+
+        private void button_log_applySettings_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void radioButton_logging_enabled_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void radioButton_logging_disabled_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void radioButton_log_singleShot_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void radioButton_log_circular_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
         #endregion
 
         #region ConfigurationTools

@@ -1065,5 +1065,364 @@ namespace PELRARO.E50LON
             InitializeComponentPart4();
             InitializeComponentPart5();
         }
+
+        private void InitializeComponentPart5()
+        {
+            this.showDiagnosticsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hideDiagnosticsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.advancedToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.showDiagnosticsToolStripMenuItem,
+            this.hideDiagnosticsToolStripMenuItem});
+            // 
+            // showDiagnosticsToolStripMenuItem
+            // 
+            this.showDiagnosticsToolStripMenuItem.Name = "showDiagnosticsToolStripMenuItem";
+            this.showDiagnosticsToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
+            this.showDiagnosticsToolStripMenuItem.Text = "Show Diagnostics Console";
+            this.showDiagnosticsToolStripMenuItem.Click += new System.EventHandler(this.showDiagnosticsToolStripMenuItem_Click_1);
+            // 
+            // hideDiagnosticsToolStripMenuItem
+            // 
+            this.hideDiagnosticsToolStripMenuItem.Name = "hideDiagnosticsToolStripMenuItem";
+            this.hideDiagnosticsToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
+            this.hideDiagnosticsToolStripMenuItem.Text = "Hide Diagnostics Console";
+            this.hideDiagnosticsToolStripMenuItem.Click += new System.EventHandler(this.hideDiagnosticsToolStripMenuItem_Click);
+            // 
+            // label2
+            // 
+            this.label2.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label2.Location = new System.Drawing.Point(6, 22);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(145, 18);
+            this.label2.TabIndex = 15;
+            this.label2.Text = "Avg Voltage L-N:";
+            this.label2.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // label7
+            // 
+            this.label7.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label7.Location = new System.Drawing.Point(6, 49);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(145, 18);
+            this.label7.TabIndex = 8;
+            this.label7.Text = "Avg Voltage L-L:";
+            this.label7.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // label4
+            // 
+            this.label4.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label4.Location = new System.Drawing.Point(6, 76);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(145, 18);
+            this.label4.TabIndex = 16;
+            this.label4.Text = "Avg Current:";
+            this.label4.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // label1
+            // 
+            this.label1.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Location = new System.Drawing.Point(6, 103);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(145, 18);
+            this.label1.TabIndex = 19;
+            this.label1.Text = "Frequency:";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // tb_Avg_LLVoltage
+            // 
+            this.tb_Avg_LLVoltage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(228)))), ((int)(((byte)(248)))));
+            this.tb_Avg_LLVoltage.Font = new System.Drawing.Font("Verdana", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tb_Avg_LLVoltage.ForeColor = System.Drawing.Color.MidnightBlue;
+            this.tb_Avg_LLVoltage.Location = new System.Drawing.Point(155, 46);
+            this.tb_Avg_LLVoltage.Name = "tb_Avg_LLVoltage";
+            this.tb_Avg_LLVoltage.ReadOnly = true;
+            this.tb_Avg_LLVoltage.Size = new System.Drawing.Size(80, 21);
+            this.tb_Avg_LLVoltage.TabIndex = 1;
+            this.tb_Avg_LLVoltage.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // tb_Avg_Current
+            // 
+            this.tb_Avg_Current.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(228)))), ((int)(((byte)(248)))));
+            this.tb_Avg_Current.Font = new System.Drawing.Font("Verdana", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tb_Avg_Current.ForeColor = System.Drawing.Color.MidnightBlue;
+            this.tb_Avg_Current.Location = new System.Drawing.Point(155, 73);
+            this.tb_Avg_Current.Name = "tb_Avg_Current";
+            this.tb_Avg_Current.ReadOnly = true;
+            this.tb_Avg_Current.Size = new System.Drawing.Size(80, 21);
+            this.tb_Avg_Current.TabIndex = 2;
+            this.tb_Avg_Current.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // tb_Freq
+            // 
+            this.tb_Freq.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(228)))), ((int)(((byte)(248)))));
+            this.tb_Freq.Font = new System.Drawing.Font("Verdana", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tb_Freq.ForeColor = System.Drawing.Color.MidnightBlue;
+            this.tb_Freq.Location = new System.Drawing.Point(155, 100);
+            this.tb_Freq.Name = "tb_Freq";
+            this.tb_Freq.ReadOnly = true;
+            this.tb_Freq.Size = new System.Drawing.Size(80, 21);
+            this.tb_Freq.TabIndex = 3;
+            this.tb_Freq.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // groupBox2
+            // 
+            this.groupBox2.Controls.Add(this.label8);
+            this.groupBox2.Controls.Add(this.tb_Avg_PF);
+            this.groupBox2.Controls.Add(this.label14);
+            this.groupBox2.Controls.Add(this.label15);
+            this.groupBox2.Controls.Add(this.label16);
+            this.groupBox2.Controls.Add(this.tb_Inst_RealPower);
+            this.groupBox2.Controls.Add(this.label3);
+            this.groupBox2.Controls.Add(this.label5);
+            this.groupBox2.Controls.Add(this.label6);
+            this.groupBox2.Controls.Add(this.tb_Inst_ReactPower);
+            this.groupBox2.Controls.Add(this.tb_Inst_ApparentPower);
+            this.groupBox2.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.groupBox2.Location = new System.Drawing.Point(285, 26);
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.Size = new System.Drawing.Size(275, 139);
+            this.groupBox2.TabIndex = 1;
+            this.groupBox2.TabStop = false;
+            // 
+            // label8
+            // 
+            this.label8.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label8.Location = new System.Drawing.Point(6, 103);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(125, 18);
+            this.label8.TabIndex = 28;
+            this.label8.Text = "Power Factor:";
+            this.label8.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // tb_Avg_PF
+            // 
+            this.tb_Avg_PF.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(228)))), ((int)(((byte)(248)))));
+            this.tb_Avg_PF.Font = new System.Drawing.Font("Verdana", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tb_Avg_PF.ForeColor = System.Drawing.Color.MidnightBlue;
+            this.tb_Avg_PF.Location = new System.Drawing.Point(135, 100);
+            this.tb_Avg_PF.Name = "tb_Avg_PF";
+            this.tb_Avg_PF.ReadOnly = true;
+            this.tb_Avg_PF.Size = new System.Drawing.Size(80, 21);
+            this.tb_Avg_PF.TabIndex = 3;
+            this.tb_Avg_PF.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label16
+            // 
+            this.label16.AutoSize = true;
+            this.label16.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label16.Location = new System.Drawing.Point(220, 76);
+            this.label16.Name = "label16";
+            this.label16.Size = new System.Drawing.Size(34, 15);
+            this.label16.TabIndex = 27;
+            this.label16.Text = "kVA";
+            // 
+            // label15
+            // 
+            this.label15.AutoSize = true;
+            this.label15.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label15.Location = new System.Drawing.Point(220, 49);
+            this.label15.Name = "label15";
+            this.label15.Size = new System.Drawing.Size(43, 15);
+            this.label15.TabIndex = 26;
+            this.label15.Text = "kVAR";
+            // 
+            // label14
+            // 
+            this.label14.AutoSize = true;
+            this.label14.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label14.Location = new System.Drawing.Point(220, 22);
+            this.label14.Name = "label14";
+            this.label14.Size = new System.Drawing.Size(27, 15);
+            this.label14.TabIndex = 25;
+            this.label14.Text = "kW";
+            // 
+            // tb_Inst_RealPower
+            // 
+            this.tb_Inst_RealPower.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(228)))), ((int)(((byte)(248)))));
+            this.tb_Inst_RealPower.Font = new System.Drawing.Font("Verdana", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tb_Inst_RealPower.ForeColor = System.Drawing.Color.MidnightBlue;
+            this.tb_Inst_RealPower.Location = new System.Drawing.Point(135, 19);
+            this.tb_Inst_RealPower.Name = "tb_Inst_RealPower";
+            this.tb_Inst_RealPower.ReadOnly = true;
+            this.tb_Inst_RealPower.Size = new System.Drawing.Size(80, 21);
+            this.tb_Inst_RealPower.TabIndex = 0;
+            this.tb_Inst_RealPower.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label5
+            // 
+            this.label5.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label5.Location = new System.Drawing.Point(6, 49);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(125, 18);
+            this.label5.TabIndex = 8;
+            this.label5.Text = "React Power:";
+            this.label5.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // label3
+            // 
+            this.label3.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label3.Location = new System.Drawing.Point(6, 22);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(125, 18);
+            this.label3.TabIndex = 15;
+            this.label3.Text = "Real Power:";
+            this.label3.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // label6
+            // 
+            this.label6.Font = new System.Drawing.Font("Lucida Bright", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label6.Location = new System.Drawing.Point(6, 76);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(125, 18);
+            this.label6.TabIndex = 16;
+            this.label6.Text = "App Power:";
+            this.label6.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // tb_Inst_ReactPower
+            // 
+            this.tb_Inst_ReactPower.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(228)))), ((int)(((byte)(248)))));
+            this.tb_Inst_ReactPower.Font = new System.Drawing.Font("Verdana", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tb_Inst_ReactPower.ForeColor = System.Drawing.Color.MidnightBlue;
+            this.tb_Inst_ReactPower.Location = new System.Drawing.Point(135, 46);
+            this.tb_Inst_ReactPower.Name = "tb_Inst_ReactPower";
+            this.tb_Inst_ReactPower.ReadOnly = true;
+            this.tb_Inst_ReactPower.Size = new System.Drawing.Size(80, 21);
+            this.tb_Inst_ReactPower.TabIndex = 1;
+            this.tb_Inst_ReactPower.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // tb_Inst_ApparentPower
+            // 
+            this.tb_Inst_ApparentPower.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(228)))), ((int)(((byte)(248)))));
+            this.tb_Inst_ApparentPower.Font = new System.Drawing.Font("Verdana", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tb_Inst_ApparentPower.ForeColor = System.Drawing.Color.MidnightBlue;
+            this.tb_Inst_ApparentPower.Location = new System.Drawing.Point(135, 73);
+            this.tb_Inst_ApparentPower.Name = "tb_Inst_ApparentPower";
+            this.tb_Inst_ApparentPower.ReadOnly = true;
+            this.tb_Inst_ApparentPower.Size = new System.Drawing.Size(80, 21);
+            this.tb_Inst_ApparentPower.TabIndex = 2;
+            this.tb_Inst_ApparentPower.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // tabControl_Main
+            // 
+            this.tabControl_Main.Controls.Add(this.tab_NVs);
+            this.tabControl_Main.Controls.Add(this.tab_Log);
+            this.tabControl_Main.Controls.Add(this.tab_Diagnostics);
+            this.tabControl_Main.Controls.Add(this.tab_Setup);
+            this.tabControl_Main.Controls.Add(this.tab_Prop);
+            this.tabControl_Main.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl_Main.Location = new System.Drawing.Point(0, 24);
+            this.tabControl_Main.Name = "tabControl_Main";
+            this.tabControl_Main.SelectedIndex = 0;
+            this.tabControl_Main.Size = new System.Drawing.Size(797, 594);
+            this.tabControl_Main.TabIndex = 1;
+            this.tabControl_Main.SelectedIndexChanged += new System.EventHandler(this.tab_Control_SelectedIndexChanged);
+            // 
+            // E50PluginForm
+            // 
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(228)))), ((int)(((byte)(248)))));
+            this.ClientSize = new System.Drawing.Size(797, 640);
+            this.Controls.Add(this.tabControl_Main);
+            this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.menuStrip);
+            this.Icon = global::PELRARO.E50LON.Properties.Resources.Pelraro;
+            this.MainMenuStrip = this.menuStrip;
+            this.Name = "E50PluginForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            this.Text = "Pelraro E50 LNS Plugin";
+            this.VisibleChanged += new System.EventHandler(this.E50PluginForm_VisibleChanged);
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
+            this.statusStrip.ResumeLayout(false);
+            this.statusStrip.PerformLayout();
+            this.tab_Diagnostics.ResumeLayout(false);
+            this.tab_Diagnostics.PerformLayout();
+            this.tab_Log.ResumeLayout(false);
+            this.tab_Log.PerformLayout();
+            this.colpan_log_download.ResumeLayout(false);
+            this.colpan_log_download.PerformLayout();
+            this.groupBox24.ResumeLayout(false);
+            this.groupBox24.PerformLayout();
+            this.panel_Log_NewFile.ResumeLayout(false);
+            this.panel_Log_NewFile.PerformLayout();
+            this.gb_log_numRecordsToGet.ResumeLayout(false);
+            this.gb_log_numRecordsToGet.PerformLayout();
+            this.groupBox25.ResumeLayout(false);
+            this.groupBox25.PerformLayout();
+            this.panel_Log_Append.ResumeLayout(false);
+            this.panel_Log_Append.PerformLayout();
+            this.colpan_log_info.ResumeLayout(false);
+            this.colpan_log_setup.ResumeLayout(false);
+            this.groupBox29.ResumeLayout(false);
+            this.groupBox29.PerformLayout();
+            this.groupBox30.ResumeLayout(false);
+            this.groupBox30.PerformLayout();
+            this.tab_Prop.ResumeLayout(false);
+            this.tab_Prop.PerformLayout();
+            this.colpan_prop_other.ResumeLayout(false);
+            this.colpan_prop_heartbeat.ResumeLayout(false);
+            this.colpan_prop_throttle.ResumeLayout(false);
+            this.tab_Setup.ResumeLayout(false);
+            this.tab_Setup.PerformLayout();
+            this.colpan_setup_othersettings.ResumeLayout(false);
+            this.colpan_setup_installationDetails.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.PictureBox_SystemType)).EndInit();
+            this.tab_NVs.ResumeLayout(false);
+            this.tab_NVs.PerformLayout();
+            this.splitContainer_NVs.Panel1.ResumeLayout(false);
+            this.splitContainer_NVs.Panel1.PerformLayout();
+            this.splitContainer_NVs.Panel2.ResumeLayout(false);
+            this.splitContainer_NVs.Panel2.PerformLayout();
+            this.splitContainer_NVs.ResumeLayout(false);
+            this.panel_Status.ResumeLayout(false);
+            this.panel_Status.PerformLayout();
+            this.colpan_nvs_stat_time.ResumeLayout(false);
+            this.colpan_nvs_stat_alerts.ResumeLayout(false);
+            this.colpan_nvs_stat_meterInfo.ResumeLayout(false);
+            this.panel_Energy.ResumeLayout(false);
+            this.panel_Energy.PerformLayout();
+            this.colpan_nvs_pulseCounters.ResumeLayout(false);
+            this.colpan_nvs_energy.ResumeLayout(false);
+            this.groupBox11.ResumeLayout(false);
+            this.groupBox11.PerformLayout();
+            this.groupBox12.ResumeLayout(false);
+            this.groupBox12.PerformLayout();
+            this.groupBox15.ResumeLayout(false);
+            this.groupBox15.PerformLayout();
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            this.panel_Demand.ResumeLayout(false);
+            this.panel_Demand.PerformLayout();
+            this.colpan_nvs_demand_max.ResumeLayout(false);
+            this.groupBox10.ResumeLayout(false);
+            this.groupBox10.PerformLayout();
+            this.colpan_nvs_demand_present.ResumeLayout(false);
+            this.groupBox9.ResumeLayout(false);
+            this.groupBox9.PerformLayout();
+            this.panel_Instantaneous.ResumeLayout(false);
+            this.panel_Instantaneous.PerformLayout();
+            this.colpan_nvs_inst_CPhase.ResumeLayout(false);
+            this.groupBox8.ResumeLayout(false);
+            this.groupBox8.PerformLayout();
+            this.groupBox7.ResumeLayout(false);
+            this.groupBox7.PerformLayout();
+            this.colpan_nvs_inst_BPhase.ResumeLayout(false);
+            this.groupBox6.ResumeLayout(false);
+            this.groupBox6.PerformLayout();
+            this.groupBox5.ResumeLayout(false);
+            this.groupBox5.PerformLayout();
+            this.colpan_nvs_inst_APhase.ResumeLayout(false);
+            this.groupBox4.ResumeLayout(false);
+            this.groupBox4.PerformLayout();
+            this.groupBox3.ResumeLayout(false);
+            this.groupBox3.PerformLayout();
+            this.colpan_nvs_inst_3Phase.ResumeLayout(false);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBox2.ResumeLayout(false);
+            this.groupBox2.PerformLayout();
+            this.tabControl_Main.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
     }
 }

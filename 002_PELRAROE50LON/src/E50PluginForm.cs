@@ -283,6 +283,8 @@ namespace PELRARO.E50LON
 		private System.Windows.Forms.ToolStripMenuItem advancedToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem preUninstallPluginToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem forceLoggingShownToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem showDiagnosticsToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem hideDiagnosticsToolStripMenuItem;
 		private System.Windows.Forms.TabPage tab_Diagnostics;
 		private System.Windows.Forms.TextBox TextBox_Main;
 		private System.Windows.Forms.Label Label_Main;
