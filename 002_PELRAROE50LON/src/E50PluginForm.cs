@@ -622,13 +622,13 @@ namespace PELRARO.E50LON
 
 			// Each NV panel is sized 2 pixels smaller than the split container's right pane, so it
 			// sits inside the pane's border. This must come after InitializeComponent, which sets
-			// the pane size.
-			panel_Demand.Width = splitContainer_NVs.Panel2.Width - 2;
-			panel_Demand.Height = splitContainer_NVs.Panel2.Height - 2;
-			panel_Energy.Width = splitContainer_NVs.Panel2.Width - 2;
-			panel_Energy.Height = splitContainer_NVs.Panel2.Height - 2;
-			panel_Status.Width = splitContainer_NVs.Panel2.Width - 2;
-			panel_Status.Height = splitContainer_NVs.Panel2.Height - 2;
+			// the pane size. Size is read, not Width: Mono gives 0 for the Width of a pane not yet shown.
+			panel_Demand.Width = splitContainer_NVs.Panel2.Size.Width - 2;
+			panel_Demand.Height = splitContainer_NVs.Panel2.Size.Height - 2;
+			panel_Energy.Width = splitContainer_NVs.Panel2.Size.Width - 2;
+			panel_Energy.Height = splitContainer_NVs.Panel2.Size.Height - 2;
+			panel_Status.Width = splitContainer_NVs.Panel2.Size.Width - 2;
+			panel_Status.Height = splitContainer_NVs.Panel2.Size.Height - 2;
 
 			
 
