@@ -35,6 +35,11 @@ namespace E50Plugin.Tests
 
         public static void ResetNetwork()
         {
+            foreach (Form form in OpenForms().Where(f => f.IsHandleCreated))
+                form.Invoke((Action)form.Close);
+            if (Ui != null)
+                Ui.Join();
+            Ui = null;
             File.Copy(Path.Combine(Dir, "Pristine", "Network.xml"), Path.Combine(Dir, "Network.xml"), true);
             lock (Shown) Shown.Clear();
             Answer = DialogResult.OK;
@@ -53,12 +58,14 @@ namespace E50Plugin.Tests
         /// <summary>Runs a command on a device and gives its form once the plug-in has started.</summary>
         public static E50PluginForm Run(int iCommandId, string sDevice)
         {
-            Thread ui = new Thread(() => Server("/Run", iCommandId.ToString(), sDevice));
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
+            Exception failure = null;
+            Ui = new Thread(() => { try { Server("/Run", iCommandId.ToString(), sDevice); } catch (Exception e) { failure = e; } });
+            Ui.SetApartmentState(ApartmentState.STA);
+            Ui.IsBackground = true;
+            Ui.Start();
             E50PluginForm form = null;
-            Wait(() => (form = OpenForms().OfType<E50PluginForm>().FirstOrDefault()) != null);
+            Wait(() => failure != null || (form = OpenForms().OfType<E50PluginForm>().FirstOrDefault()) != null);
+            Assert.Null(failure);
             Assert.True(form.evPluginStarted.WaitOne(30000), "the plug-in did not start");
             return form;
         }
@@ -66,7 +73,8 @@ namespace E50Plugin.Tests
         public static void Close(E50PluginForm form)
         {
             form.Invoke((Action)form.Close);
-            Wait(() => !OpenForms().Contains(form));
+            Ui.Join();
+            Ui = null;
         }
 
         public static T OnUi<T>(Control control, Func<T> fn)
@@ -77,6 +85,24 @@ namespace E50Plugin.Tests
         public static void OnUi(Control control, Action fn)
         {
             control.Invoke(fn);
+        }
+
+        /// <summary>Clicks a menu item or a button of the form, as a user does.</summary>
+        public static void Click(Form form, string sName)
+        {
+            OnUi(form, () =>
+            {
+                ToolStripItem item = MenuItems(form.MainMenuStrip.Items).FirstOrDefault(i => i.Name == sName);
+                if (item != null)
+                    item.PerformClick();
+                else
+                    Find<Button>(form, sName).PerformClick();
+            });
+        }
+
+        static IEnumerable<ToolStripItem> MenuItems(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem ? MenuItems(((ToolStripMenuItem)i).DropDownItems) : new ToolStripItem[0]));
         }
 
         public static T Find<T>(Control form, string sName) where T : Control
@@ -138,5 +164,6 @@ namespace E50Plugin.Tests
         }
 
         static Form LastBox;
+        static Thread Ui;
     }
 }

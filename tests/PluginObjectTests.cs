@@ -24,6 +24,7 @@ namespace E50Plugin.Tests
             TabControl tabs = (TabControl)form.Controls.Find("tabControl_Main", true).Single();
             Assert.Equal(new[] { "tab_NVs", "tab_Log", "tab_Setup", "tab_Prop" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Name));
             Assert.Equal(new[] { "File", "Template", "&Help" }, form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            form.Dispose();
         }
     }
 }

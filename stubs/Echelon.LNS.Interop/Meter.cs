@@ -33,7 +33,7 @@ namespace Echelon.LNS.Interop
             {
                 case "nviTimeSet":
                     DateTime dtSet = DateTime.ParseExact(sValue.Trim(), "yyyy'/'M'/'d H':'m':'s", CultureInfo.InvariantCulture);
-                    device.Set("ClockOffset", Math.Round((dtSet - DateTime.Now).TotalSeconds).ToString(CultureInfo.InvariantCulture));
+                    device.Set("ClockOffset", (dtSet - DateTime.Now).TotalSeconds.ToString("R", CultureInfo.InvariantCulture));
                     break;
                 case "nviPulseCntReset":
                     if (SwitchOn(sValue))

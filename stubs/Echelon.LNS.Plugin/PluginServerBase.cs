@@ -34,7 +34,7 @@ namespace Echelon.LNS.Plugin
                         {
                             key.SetValue("", tPlugin.FullName);
                             key.SetValue("ProgID", sProgId);
-                            key.SetValue("LocalServer32", Assembly.GetEntryAssembly().Location);
+                            key.SetValue("LocalServer32", tPlugin.Assembly.Location);
                         }
                         break;
                     case "/unregister":
@@ -92,6 +92,7 @@ namespace Echelon.LNS.Plugin
                     Register(apps, command.Name, command.Description, (int)command.CommandId, sProgId, info.Manufacturer, bRegister);
             }
             network.Save();
+            plugin.PluginForm.Dispose();
         }
 
         static void Register(LcaComponentApps apps, string sName, string sDescription, int iCommandId, string sProgId, string sManufacturer, bool bRegister)
