@@ -435,7 +435,7 @@ namespace InstallHelper
 									string[] sFiles = Directory.GetFiles(sOldResourceFilePath);
 									foreach(string sFile in sFiles)
 									{									
-										string sFileName = sFile.Substring(sFile.LastIndexOf('\\')+1);
+										string sFileName = Path.GetFileName(sFile);
 										string sFileType = sFile.Substring(sFile.LastIndexOf('.')+1);
 										sFileType = sFileType.ToLower();
 										// A name starting "E50 Specific" goes to the else branch,
@@ -583,7 +583,7 @@ namespace InstallHelper
 					string[] sFiles = Directory.GetFiles(sTemplateLocation);
 					foreach(string sFile in sFiles)
 					{
-						string sFileName = sFile.Substring((sFile.LastIndexOf('\\')+1));
+						string sFileName = Path.GetFileName(sFile);
 						// Only this product's templates, whose names start "PelraroE50", are
 						// moved aside; other templates in the folder stay.
 						if (sFileName.StartsWith("PelraroE50"))
@@ -641,7 +641,7 @@ namespace InstallHelper
 					string[] sFiles = Directory.GetFiles(sResourceLocation);
 					foreach(string sFile in sFiles)
 					{
-						string sFileName = sFile.Substring((sFile.LastIndexOf('\\')+1));
+						string sFileName = Path.GetFileName(sFile);
 						// The prefix check has no dot here, unlike the one in
 						// UpdateResourceFileCatalog, so every file whose name starts "E50
 						// Specific" is backed up.
@@ -694,7 +694,7 @@ namespace InstallHelper
 			{
 				foreach(string sFilePath in Directory.GetFiles(sTemplateOldStorageLocation))
 				{
-					string sFileName = sFilePath.Substring(((sFilePath.LastIndexOf('\\'))+1));
+					string sFileName = Path.GetFileName(sFilePath);
 					if (sFileName.StartsWith("PelraroE50"))
 					{
 						TraceAppend("Deleting File "+sFilePath+"...");
