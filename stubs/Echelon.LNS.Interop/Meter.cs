@@ -1,5 +1,5 @@
 // Stand-in for the meters on the LonWorks network: what a simulated E50 meter does with the values
-// written to its inputs, and the outputs it computes (its clock).
+// written to its inputs, and the outputs it computes (its clock; its log is in MeterLog.cs).
 using System;
 using System.Globalization;
 using System.Xml.Linq;
@@ -17,7 +17,7 @@ namespace Echelon.LNS.Interop
         {
             if (nv.Name == "nvoMeterTime")
                 return Now(nv.Device).ToString(TimeFormat, CultureInfo.InvariantCulture);
-            return nv.Get("Value", "");
+            return MeterLog.Read(nv) ?? nv.Get("Value", "");
         }
 
         internal static DateTime Now(LcaAppDevice device)
@@ -58,11 +58,14 @@ namespace Echelon.LNS.Interop
                         SetOutput(device, "nvoEnrgyResetCnt", (int.Parse(Output(device, "nvoEnrgyResetCnt")) + 1).ToString());
                     }
                     break;
+                default:
+                    MeterLog.Written(nv, sValue);
+                    break;
             }
         }
 
         // A switch value is "<level> <state>"; the meter acts when the state is 1.
-        static bool SwitchOn(string sValue)
+        internal static bool SwitchOn(string sValue)
         {
             string[] parts = sValue.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             return parts.Length == 2 && parts[1] == "1";
