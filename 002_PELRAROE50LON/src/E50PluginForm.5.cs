@@ -720,48 +720,420 @@ namespace PELRARO.E50LON
             }
         }
 
+        /// <summary>
+        /// Runs on a pool thread once button_dlLog_Click has checked the inputs. It saves the
+        /// logging setup and stops logging while the log is read, so that no new record shifts the
+        /// registers, opens the monitor set on the log points and sends the first request. The
+        /// update handler takes the download on from there.
+        /// </summary>
         private void StartLogDownload(object ob)
         {
+            // The lock keeps a cancel and the first packets from running before the request is out.
+            lock (Locker_LogCancel)
+            {
+                try
+                {
+                    if (!b_GettingLog)
+                    {
+                        TraceVerbose("Log download canceled before it started.", true);
+                        return;
+                    }
+                    TraceVerbose("StartLogDownload entered.", true);
+                    lock (Locker_Device)
+                        netAppDevice = theDevice;
+                    myInterface = (LcaInterface)netAppDevice.Interface;
+                    myNVs = (LcaNetworkVariables)myInterface.NetworkVariables;
+                    nvoLoggedData = (LcaNetworkVariable)myNVs.ItemByProgrammaticName("nvoLoggedData");
+                    nviRequestSample = (LcaNetworkVariable)myNVs.ItemByProgrammaticName("nviRequestSample");
+                    nviLogRequestLen = (LcaNetworkVariable)myNVs.ItemByProgrammaticName("nviLogRequestLen");
+                    nvoLogStatus = (LcaNetworkVariable)myNVs.ItemByProgrammaticName("nvoLogStatus");
+                    nvoLogNewestTime = (LcaNetworkVariable)myNVs.ItemByProgrammaticName("nvoLogNewestTime");
+                    nvoAlert = (LcaNetworkVariable)myNVs.ItemByProgrammaticName("nvoAlert");
+
+                    // The meter sends one packet per min send time of nvoLoggedData, given in tenths
+                    // of a second here; the watchdog and the time estimate are made from it.
+                    LcaConfigProperty cpMinSendTime = (LcaConfigProperty)((LcaConfigProperties)nvoLoggedData.ConfigProperties)["SCPTminSendTime"];
+                    iCpLoggedData = Convert.ToInt32(((LcaDataPoint)cpMinSendTime.GetDataPoint(0, 1)).Value / 0.1);
+
+                    LcaConfigProperty cpLogConfig = GetLogConfigProperty(netAppDevice);
+                    LcaDataPoint dpLogConfig = (LcaDataPoint)cpLogConfig.GetDataPoint(0, 1);
+                    for (int i = 1; i <= 3; i++)
+                    {
+                        iSavedLogPoints[i] = Convert.ToInt32(((LcaDataPoint)dpLogConfig.GetField("point" + i)).Value);
+                        bLogValuesAreFloat[i] = IsLogPointAFloat(iSavedLogPoints[i]);
+                    }
+                    bReEnableLogging = ((LcaDataPoint)dpLogConfig.GetField("bit7")).FormattedValue == "1";
+                    if (bReEnableLogging)
+                    {
+                        TraceInformation("Disabling logging for the log download.", true);
+                        bool bSingleShot = ((LcaDataPoint)dpLogConfig.GetField("bit6")).FormattedValue == "1";
+                        ((LcaDataPoint)cpLogConfig.GetDataPoint(0, 0)).FormattedValue = LogConfigText(false, bSingleShot, iSavedLogPoints);
+                    }
+
+                    // When appending, only records newer than the newest one in the file are written.
+                    bCheckDateBeforeWritingLogRecords = !logFileSettings.bNewFile;
+                    if (bCheckDateBeforeWritingLogRecords)
+                    {
+                        logFileSettings.DTLastExisting = new DateTime(2000, 1, 1, 0, 0, 0);
+                        foreach (string sLine in File.ReadAllLines(logFileSettings.ExistingFileNameAndPath))
+                        {
+                            DateTime dtLine;
+                            if (DateTime.TryParse(sLine.Split(',')[0], out dtLine) && dtLine > logFileSettings.DTLastExisting)
+                            {
+                                logFileSettings.DTLastExisting = dtLine;
+                            }
+                        }
+                        TraceVerbose("Newest record in the existing log file: " + logFileSettings.DTLastExisting, true);
+                    }
+
+                    LogRecords = new LogRecord[7000];
+                    TempLogRecords = new LogRecord[200];
+                    bPacketsReceived = new bool[200];
+                    iLogArrayIndex = 0;
+                    iTotalLogRecordsReceived = 0;
+                    iNumLogRecordsReceived = 0;
+                    dLogProgress = 0.0;
+                    bLogWait = false;
+                    iLogRequestStartReg = 8000;
+                    iNumRecordsRequested = Math.Min(125, logFileSettings.lastRegToGet - iLogRequestStartReg + 1);
+
+                    // Each monitor point is tagged with its network variable's name, which is what
+                    // the update handler switches on.
+                    obServer = new LcaObjectServer();
+                    obServer.OnNvMonitorPointUpdateEvent += new LcaNvMonitorPointUpdateEventHandler(obServer_OnNvMonitorPointUpdateEvent);
+                    MyMonitorSets = (LcaMonitorSets)obServer.MonitorSets;
+                    monSet = (LcaMonitorSet)MyMonitorSets.Add(LoggingMonSetName);
+                    SetMonitorPoints = (LcaNvMonitorPoints)monSet.NvMonitorPoints;
+                    mp_nvoLoggedData = SetMonitorPoints.Add(nvoLoggedData);
+                    mp_nvoLoggedData.Tag = "nvoLoggedData";
+                    mp_nvoLogStatus = SetMonitorPoints.Add(nvoLogStatus);
+                    mp_nvoLogStatus.Tag = "nvoLogStatus";
+                    mp_nvoLogNewestTime = SetMonitorPoints.Add(nvoLogNewestTime);
+                    mp_nvoLogNewestTime.Tag = "nvoLogNewestTime";
+                    mp_nvoAlert = SetMonitorPoints.Add(nvoAlert);
+                    mp_nvoAlert.Tag = "nvoAlert";
+                    mp_nviRequestSample = SetMonitorPoints.Add(nviRequestSample);
+                    mp_nviRequestSample.Tag = "nviRequestSample";
+                    mp_nviLogRequestLen = SetMonitorPoints.Add(nviLogRequestLen);
+                    mp_nviLogRequestLen.Tag = "nviLogRequestLen";
+                    monSet.Open();
+
+                    TraceInformation("Sending Update to nviLogRequestLen (" + iNumRecordsRequested + ").", true);
+                    ILcaDataPoint dpLogRequestLen = (LcaDataPoint)mp_nviLogRequestLen.DataPoint;
+                    System.Threading.Thread.Sleep(200);
+                    dpLogRequestLen.FormattedValue = iNumRecordsRequested.ToString();
+
+                    TraceInformation("Sending Update to nviRequestSample (" + iLogRequestStartReg + ").", true);
+                    ILcaDataPoint dpRequestSample = (LcaDataPoint)mp_nviRequestSample.DataPoint;
+                    System.Threading.Thread.Sleep(200);
+                    dpRequestSample.FormattedValue = iLogRequestStartReg.ToString();
+
+                    RefreshLogRequestWatchdog();
+                }
+                catch (System.Exception ex)
+                {
+                    TraceError("Error Starting Log Download:" + Environment.NewLine + ex.ToString(), true);
+                    InvokeMessageBox("Error Starting Log Download:" + Environment.NewLine + ex.Message, "LOG DOWNLOAD PROBLEM", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    FinishLogDownload(FINISHTYPE.ERROR, false, false);
+                }
+            }
         }
 
+        /// <summary>
+        /// Ends the download once: closes the monitor set, writes the records of a download that
+        /// ended (SUCCESS) or stopped for a reason the user was told of (FAILOKAY) to the CSV file,
+        /// restores the logging that StartLogDownload stopped and resets the tab. After any other
+        /// end the meter may still be answering the last request, so a new download waits for
+        /// ClearLogForRestart. bShrinkArray cuts the record array to the records received.
+        /// </summary>
         private void FinishLogDownload(FINISHTYPE finishType, bool bKeepEmptyRecords, bool bShrinkArray)
         {
+            lock (Locker_LogCancel)
+            {
+                if (!b_GettingLog)
+                {
+                    TraceVerbose("Not finishing log download (" + finishType + ") since no download is running.", true);
+                    return;
+                }
+                TraceInformation("Finishing log download (" + finishType + "), " + iTotalLogRecordsReceived + " records received.", true);
+                logControlTimer.Change(-1, -1);
+                logIntervalChangeWaitTimer.Change(-1, -1);
+                b_GettingLog = false;
+
+                string sResult;
+                try
+                {
+                    if (monSet != null)
+                    {
+                        monSet.Close();
+                        obServer.OnNvMonitorPointUpdateEvent -= new LcaNvMonitorPointUpdateEventHandler(obServer_OnNvMonitorPointUpdateEvent);
+                        monSet = null;
+                    }
+
+                    if (bShrinkArray)
+                    {
+                        Array.Resize(ref LogRecords, iLogArrayIndex);
+                    }
+
+                    if (finishType == FINISHTYPE.SUCCESS || finishType == FINISHTYPE.FAILOKAY)
+                    {
+                        string sLogPath;
+                        if (!logFileSettings.bNewFile)
+                        {
+                            sLogPath = logFileSettings.ExistingFileNameAndPath;
+                        }
+                        else if (logFileSettings.bAppendDate)
+                        {
+                            sLogPath = LogFile.CreateUniqueFilename(logFileSettings.NewFileName, logFileSettings.NewFolderPath, true);
+                        }
+                        else
+                        {
+                            sLogPath = logFileSettings.NewFolderPath + logFileSettings.NewFileName + ".csv";
+                        }
+                        logCSV = new LogFile(sLogPath, !logFileSettings.bNewFile, true);
+                        if (logCSV.IsOpen)
+                        {
+                            if (logFileSettings.bNewFile)
+                            {
+                                logCSV.AddString("Date/Time");
+                                for (int iPoint = 1; iPoint <= 3; iPoint++)
+                                {
+                                    int iIndex = LogPointIndex(iSavedLogPoints[iPoint]);
+                                    logCSV.AddString(iIndex < 0 ? iSavedLogPoints[iPoint].ToString() : ((string)cb_logging_point1.Items[iIndex]).Split('-')[1].Trim());
+                                }
+                                logCSV.NewLine();
+                            }
+
+                            // The array runs from the newest record (register 8000) and the file from
+                            // the oldest; in a packet the second record is the older one. A time
+                            // difference of 65535 means there is no second record, 0 that the meter
+                            // has not written it.
+                            DateTime dtEmpty = new DateTime(2000, 1, 1, 0, 0, 0);
+                            int iWritten = 0;
+                            for (int i = iLogArrayIndex - 1; i >= 0; i--)
+                            {
+                                LogRecord rec = LogRecords[i];
+                                for (int iRecord = 2; iRecord >= 1; iRecord--)
+                                {
+                                    if (iRecord == 2 && (rec.Record2TimeDiff == 65535 || rec.Record2TimeDiff == 0))
+                                    {
+                                        continue;
+                                    }
+                                    DateTime dtRecord = iRecord == 1 ? rec.Record1_DateTime : rec.Record2_DateTime;
+                                    object[] values = iRecord == 1 ? new object[] { rec.Record1Pt1, rec.Record1Pt2, rec.Record1Pt3 } : new object[] { rec.Record2Pt1, rec.Record2Pt2, rec.Record2Pt3 };
+                                    if (dtRecord <= dtEmpty || (bCheckDateBeforeWritingLogRecords && dtRecord <= logFileSettings.DTLastExisting))
+                                    {
+                                        continue;
+                                    }
+                                    logCSV.AddString(dtRecord.ToString("yyyy-MM-dd HH:mm:ss"));
+                                    for (int iPoint = 1; iPoint <= 3; iPoint++)
+                                    {
+                                        if (bLogValuesAreFloat[iPoint])
+                                        {
+                                            logCSV.AddNumber(Convert.ToSingle(values[iPoint - 1]));
+                                        }
+                                        else
+                                        {
+                                            logCSV.AddNumber(Convert.ToInt32(values[iPoint - 1]));
+                                        }
+                                    }
+                                    logCSV.NewLine();
+                                    iWritten++;
+                                }
+                            }
+                            logCSV.WriteAndClose();
+                            sResult = iWritten + " Log Records Written To " + sLogPath;
+                        }
+                        else
+                        {
+                            sResult = "Could Not Open The Log File " + sLogPath;
+                            InvokeMessageBox(sResult, "LOG DOWNLOAD PROBLEM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
+                    }
+                    else if (finishType == FINISHTYPE.CANCEL)
+                    {
+                        sResult = "Log Download Canceled.";
+                    }
+                    else
+                    {
+                        sResult = "Log Download Failed.";
+                    }
+
+                    if (bReEnableLogging)
+                    {
+                        TraceInformation("Enabling logging again after the log download.", true);
+                        LcaConfigProperty cpLogConfig = GetLogConfigProperty(netAppDevice);
+                        bool bSingleShot = ((LcaDataPoint)((LcaDataPoint)cpLogConfig.GetDataPoint(0, 1)).GetField("bit6")).FormattedValue == "1";
+                        ((LcaDataPoint)cpLogConfig.GetDataPoint(0, 0)).FormattedValue = LogConfigText(true, bSingleShot, iSavedLogPoints);
+                        bReEnableLogging = false;
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    TraceError("Error Finishing Log Download:" + Environment.NewLine + ex.ToString(), true);
+                    sResult = "Error Finishing Log Download.";
+                    InvokeMessageBox("Error Finishing Log Download:" + Environment.NewLine + ex.Message, "LOG DOWNLOAD PROBLEM", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+                TraceInformation(sResult, true);
+
+                if (finishType != FINISHTYPE.SUCCESS)
+                {
+                    evLogAbortCleared.Reset();
+                    logAbortClearTimer.Change((10 + iCpLoggedData * 13) * 1000, -1);
+                }
+
+                if (!evQuit.WaitOne(0))
+                {
+                    InvokeSetLogButtonText("BEGIN DOWNLOAD");
+                    BeginInvoke(new Del(delegate
+                    {
+                        logProgressBar.Visible = false;
+                        label_logTimeRemaining.Visible = false;
+                    }));
+                    InvokeSetStatusText1(sResult, 10);
+                    if (finishType == FINISHTYPE.SUCCESS)
+                    {
+                        InvokeMessageBox("Log Download Complete. " + sResult + ".", "LOG DOWNLOAD", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                }
+            }
         }
 
+        /// <summary>
+        /// Called for each packet received, which holds up to two of the registers to get.
+        /// </summary>
         private void IncrementLogProgess()
         {
+            dLogProgress += 200.0 / (logFileSettings.lastRegToGet - 7999);
+            BeginInvokeSetProgress((int)dLogProgress);
         }
 
+        /// <summary>
+        /// Runs from logAbortClearTimer once the meter has had the time to finish answering the last
+        /// request of a canceled or failed download; a new download may start then.
+        /// </summary>
         private void ClearLogForRestart(object ob)
         {
+            logAbortClearTimer.Change(-1, -1);
+            TraceInformation("Log download abort cleared.", true);
+            evLogAbortCleared.Set();
         }
 
         private void radioButton_log_getCustomNumRecords_CheckedChanged(object sender, EventArgs e)
         {
+            tb_log_numRecords.Enabled = radioButton_log_getCustomNumRecords.Checked;
         }
 
         private void radioButton_log_getAllRecords_CheckedChanged(object sender, EventArgs e)
         {
+            tb_log_numRecords.Enabled = !radioButton_log_getAllRecords.Checked;
         }
 
+        /// <summary>
+        /// The new file and append choices sit in different panels, so these two handlers make them
+        /// exclusive and light the panel of the one chosen.
+        /// </summary>
         private void radioButton_NewLog_CheckedChanged(object sender, EventArgs e)
         {
+            if (radioButton_NewLog.Checked)
+            {
+                radioButton_AppendLog.Checked = false;
+                panel_Log_NewFile.BackColor = System.Drawing.Color.FromArgb(122, 150, 223);
+                panel_Log_Append.ResetBackColor();
+            }
+            button_Log_ChoosePath.Enabled = radioButton_NewLog.Checked;
+            tb_Log_Filename.Enabled = radioButton_NewLog.Checked;
+            checkBox_Log_AppendDate.Enabled = radioButton_NewLog.Checked;
+            gb_log_numRecordsToGet.Enabled = radioButton_NewLog.Checked;
         }
 
         private void radioButton_AppendLog_CheckedChanged(object sender, EventArgs e)
         {
+            if (radioButton_AppendLog.Checked)
+            {
+                radioButton_NewLog.Checked = false;
+                panel_Log_Append.BackColor = System.Drawing.Color.FromArgb(122, 150, 223);
+                panel_Log_NewFile.ResetBackColor();
+            }
+            button_Log_ChooseFile.Enabled = radioButton_AppendLog.Checked;
         }
 
+        /// <summary>
+        /// The folder is kept with a trailing separator, since file names are joined to it, and
+        /// saved for the next start.
+        /// </summary>
         private void button_Log_ChoosePath_Click(object sender, EventArgs e)
         {
+            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+            folderDialog.Description = "Choose the folder for new log files.";
+            if (logFileSettings.NewFolderPath != null)
+            {
+                folderDialog.SelectedPath = logFileSettings.NewFolderPath;
+            }
+            if (folderDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                string sFolder = folderDialog.SelectedPath;
+                if (!sFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                {
+                    sFolder += Path.DirectorySeparatorChar;
+                }
+                TraceVerbose("New log folder chosen: " + sFolder, true);
+                logFileSettings.NewFolderPath = sFolder;
+                label_newLogFilepath.Text = sFolder;
+                Properties.Settings.Default.LOGNEWFOLDERPATH = sFolder;
+                Properties.Settings.Default.Save();
+            }
         }
 
         private void button_Log_ChooseFile_Click(object sender, EventArgs e)
         {
+            OpenFileDialog fileDialog = new OpenFileDialog();
+            fileDialog.Title = "Choose the log file to append to";
+            fileDialog.Filter = "CSV Files (*.csv)|*.csv|All Files (*.*)|*.*";
+            if (logFileSettings.ExistingFileNameAndPath != null)
+            {
+                fileDialog.InitialDirectory = Path.GetDirectoryName(logFileSettings.ExistingFileNameAndPath);
+            }
+            if (fileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                TraceVerbose("Existing log file chosen: " + fileDialog.FileName, true);
+                logFileSettings.ExistingFileNameAndPath = fileDialog.FileName;
+                label_ExistingLogFilePath.Text = fileDialog.FileName;
+                Properties.Settings.Default.LOGEXISTINGFILEPATH = fileDialog.FileName;
+                Properties.Settings.Default.Save();
+            }
         }
 
+        /// <summary>
+        /// Empties the meter's log, in the same guarded way as the other resets; not while the log
+        /// is being downloaded.
+        /// </summary>
         private void button_resetLog_Click(object sender, EventArgs e)
         {
+            if (this.evPluginStarted.WaitOne(0))
+            {
+                if (this.b_GettingLog)
+                {
+                    MessageBox.Show(this, "Please wait until the in-process log download is complete.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                try
+                {
+                    if (this.SendValueReset("nviLogReset", "nvoLogEntries"))
+                    {
+                        MessageBox.Show(this, "Log successfully reset.");
+                    }
+                }
+                catch (System.Runtime.InteropServices.COMException ex)
+                {
+                    TraceError("Could not reset the log. Error Details: " + ex, true);
+                    MessageBox.Show(this, "Could not reset the log. Error Details: " + ex, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+            }
+            else
+            {
+                TraceVerbose("Not resetting the log since plugin has not been completely activated yet.", true);
+            }
         }
     }
 }

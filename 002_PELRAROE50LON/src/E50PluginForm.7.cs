@@ -103,28 +103,221 @@ namespace PELRARO.E50LON
             bGettingLogSettings = true;
         }
 
+        /// <summary>
+        /// Runs on a thread-pool thread: reads UCPTlogConfig from the device and fills the log setup
+        /// controls on the UI thread.
+        /// </summary>
         private void GetCurrentLogSettings(object StateInfo)
         {
+            try
+            {
+                TraceVerbose("User requesting to get log settings.", true);
+                if (evPluginStarted.WaitOne(0))
+                {
+                    InvokeSetStatusText1("Getting Log Settings From The Device...", 10);
+                    LcaAppDevice currentDevice;
+                    lock (Locker_Device)
+                        currentDevice = theDevice;
+                    LcaDataPoint dpLogConfig = (LcaDataPoint)GetLogConfigProperty(currentDevice).GetDataPoint(0, 1);
+                    bool bEnabled = ((LcaDataPoint)dpLogConfig.GetField("bit7")).FormattedValue == "1";
+                    bool bSingleShot = ((LcaDataPoint)dpLogConfig.GetField("bit6")).FormattedValue == "1";
+                    int[] iPoints = new int[4];
+                    for (int i = 1; i <= 3; i++)
+                    {
+                        iPoints[i] = Convert.ToInt32(((LcaDataPoint)dpLogConfig.GetField("point" + i)).Value);
+                    }
+
+                    Invoke(new Del(delegate
+                    {
+                        radioButton_logging_enabled.Checked = bEnabled;
+                        radioButton_logging_disabled.Checked = !bEnabled;
+                        radioButton_log_singleShot.Checked = bSingleShot;
+                        radioButton_log_circular.Checked = !bSingleShot;
+                        cb_logging_point1.SelectedIndex = LogPointIndex(iPoints[1]);
+                        cb_logging_point2.SelectedIndex = LogPointIndex(iPoints[2]);
+                        cb_logging_point3.SelectedIndex = LogPointIndex(iPoints[3]);
+                        cb_logging_point1.BackColor = System.Drawing.Color.White;
+                        cb_logging_point2.BackColor = System.Drawing.Color.White;
+                        cb_logging_point3.BackColor = System.Drawing.Color.White;
+                    }));
+                    TraceVerbose("Log Settings Successfully Loaded From The Device.", true);
+                    InvokeSetStatusText1("Log Settings Successfully Loaded From The Device.", 10);
+                }
+                else
+                {
+                    TraceVerbose("Not getting log settings since plugin has not been completely activated yet.", true);
+                }
+            }
+            catch (COMException comEx)
+            {
+                TraceError("Loading of Current Log Settings Unsuccessful. Details:" + comEx.ToString(), true);
+                InvokeSetStatusText1("Loading of Current Log Settings Unsuccessful.", 10);
+                InvokeMessageBox("Loading of Current Log Settings Unsuccessful. Details:" + Environment.NewLine + comEx.Message,
+                    "UNSUCCESSFUL SETTING LOAD", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                bGettingLogSettings = false;
+            }
         }
 
+        /// <summary>
+        /// Send The Log Settings To The Meter
+        /// </summary>
         private void button_log_applySettings_Click(object sender, EventArgs e)
         {
+            if (bSendingLogConfigToDevice)
+            {
+                SetStatusText1("Ignoring duplicate request to apply settings.", 10);
+                return;
+            }
+
+            if (bGettingLogSettings)
+            {
+                SetStatusText1("Ignoring request to apply settings since current settings are being retrieved.", 10);
+                return;
+            }
+
+            // The download stops and restores logging itself, so the setup is not changed under it.
+            if (b_GettingLog)
+            {
+                MessageBox.Show(this, "Please wait until the in-process log download is complete.",
+                    "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+
+            // Every choice must be made; the ones missing are highlighted.
+            bool bReady = true;
+            if (!radioButton_logging_enabled.Checked && !radioButton_logging_disabled.Checked)
+            {
+                groupBox29.BackColor = System.Drawing.Color.LightCoral;
+                bReady = false;
+            }
+            if (!radioButton_log_circular.Checked && !radioButton_log_singleShot.Checked)
+            {
+                groupBox30.BackColor = System.Drawing.Color.LightCoral;
+                bReady = false;
+            }
+            ComboBox[] cbPoints = new ComboBox[] { null, cb_logging_point1, cb_logging_point2, cb_logging_point3 };
+            int[] iPoints = new int[4];
+            for (int i = 1; i <= 3; i++)
+            {
+                if (cbPoints[i].SelectedIndex < 0)
+                {
+                    cbPoints[i].BackColor = System.Drawing.Color.LightCoral;
+                    bReady = false;
+                }
+                else
+                {
+                    cbPoints[i].BackColor = System.Drawing.Color.White;
+                    iPoints[i] = int.Parse(cbPoints[i].Text.Substring(0, 3));
+                }
+            }
+            if (!bReady)
+            {
+                MessageBox.Show(this, "Please Choose The Highlighted Log Settings.",
+                    "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                SetStatusText1("Failed To Send Log Settings To Device. Address The Highlighted Fields.", 10);
+                return;
+            }
+
+            bool bEnabled = radioButton_logging_enabled.Checked;
+            bool bSingleShot = radioButton_log_singleShot.Checked;
+            SetStatusText1("Loading Log Settings to Device...", -1);
+            bSendingLogConfigToDevice = true;
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                try
+                {
+                    LcaAppDevice currentDevice;
+                    lock (Locker_Device)
+                        currentDevice = theDevice;
+                    LcaConfigProperty cpLogConfig = GetLogConfigProperty(currentDevice);
+                    string sLogConfig = LogConfigText(bEnabled, bSingleShot, iPoints);
+                    TraceVerbose("Writing log settings " + sLogConfig + " to the device.", true);
+                    ((LcaDataPoint)cpLogConfig.GetDataPoint(0, 0)).FormattedValue = sLogConfig;
+
+                    // The value read back from the device must be the one written.
+                    if (((LcaDataPoint)cpLogConfig.GetDataPoint(0, 1)).FormattedValue == sLogConfig)
+                    {
+                        TraceVerbose("Log Settings Successfully Written to the Device.", true);
+                        InvokeSetStatusText1("Log Settings Successfully Written to the Device.", 10);
+                        InvokeMessageBox("Log Settings Successfully Written to the Device.", "DEVICE WRITE SUCCESSFUL", MessageBoxButtons.OK, MessageBoxIcon.None);
+                    }
+                    else
+                    {
+                        TraceWarning("Log Settings Were Not Successfully Written to the Device.", true);
+                        InvokeSetStatusText1("Log Settings Write Failed.", 10);
+                        InvokeMessageBox("The Log Settings Read Back From The Device Are Not The Ones Written.", "WRITE FAILED", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                }
+                catch (COMException comEx)
+                {
+                    TraceError("An Error Occurred While Attempting To Send Log Settings To The Device. Error Details:" + comEx.ToString(), true);
+                    InvokeSetStatusText1("An Error Occurred While Attempting To Send Log Settings To The Device.", 10);
+                    InvokeMessageBox("An Error Occurred While Attempting To Send Log Settings To The Device. Error Details:" + Environment.NewLine + comEx.Message,
+                        "UNSUCCESSFUL SETTING WRITE", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    bSendingLogConfigToDevice = false;
+                }
+            });
         }
 
+        // A choice made clears the highlight left by a failed apply check.
         private void radioButton_logging_enabled_CheckedChanged(object sender, EventArgs e)
         {
+            groupBox29.ResetBackColor();
         }
 
         private void radioButton_logging_disabled_CheckedChanged(object sender, EventArgs e)
         {
+            groupBox29.ResetBackColor();
         }
 
         private void radioButton_log_singleShot_CheckedChanged(object sender, EventArgs e)
         {
+            groupBox30.ResetBackColor();
         }
 
         private void radioButton_log_circular_CheckedChanged(object sender, EventArgs e)
         {
+            groupBox30.ResetBackColor();
+        }
+
+        private LcaConfigProperty GetLogConfigProperty(LcaAppDevice device)
+        {
+            LcaInterface theLcaInterface = (LcaInterface)device.Interface;
+            LcaLonMarkObjects theLonMarkObjects = (LcaLonMarkObjects)theLcaInterface.LonMarkObjects;
+            LcaLonMarkObject theLonMarkObject = (LcaLonMarkObject)theLonMarkObjects["Meter"];
+            LcaConfigProperties theConfigProperties = (LcaConfigProperties)theLonMarkObject.ConfigProperties;
+            return (LcaConfigProperty)theConfigProperties["UCPTlogConfig"];
+        }
+
+        /// <summary>
+        /// UCPTlogConfig holds bit0..bit7 and then the three log points (iPoints[1..3]): bit7 turns
+        /// logging on, bit6 makes the log single shot instead of circular.
+        /// </summary>
+        private string LogConfigText(bool bEnabled, bool bSingleShot, int[] iPoints)
+        {
+            return string.Format("0,0,0,0,0,0,{0},{1},{2},{3},{4}", bSingleShot ? 1 : 0, bEnabled ? 1 : 0, iPoints[1], iPoints[2], iPoints[3]);
+        }
+
+        /// <summary>
+        /// The index of a log point code in the point lists, whose items start with their code; -1
+        /// when the code is not in them.
+        /// </summary>
+        private int LogPointIndex(int iPoint)
+        {
+            for (int i = 0; i < cb_logging_point1.Items.Count; i++)
+            {
+                if (int.Parse(((string)cb_logging_point1.Items[i]).Substring(0, 3)) == iPoint)
+                {
+                    return i;
+                }
+            }
+            return -1;
         }
 
         #endregion
