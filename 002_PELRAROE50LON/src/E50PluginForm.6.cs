@@ -98,26 +98,134 @@ namespace PELRARO.E50LON
 
         private void tb_CTPrimaryAmps_TextChanged(object sender, EventArgs e)
         {
+            if (tb_CTPrimaryAmps.Text.Length > 0)
+            {
+                if (!ValidateConfigField((int)CONFIGFIELD.CTPRIMARYAMPS, false))
+                {
+                    tb_CTPrimaryAmps.BackColor = Color.LightCoral;
+                    SetupFieldTip.RemoveAll();
+                    SetupFieldTip.Show("Must Be an Integer Between 5 and 32000 Amps", tb_CTPrimaryAmps.Parent, tb_CTPrimaryAmps.Left, tb_CTPrimaryAmps.Bottom, 10000);
+                    return;
+                }
+                else
+                {
+                    tb_CTPrimaryAmps.BackColor = Color.White;
+                    SetupFieldTip.RemoveAll();
+                }
+            }
+            else
+            {
+                tb_CTPrimaryAmps.BackColor = Color.White;
+                SetupFieldTip.RemoveAll();
+            }
         }
 
         private void tb_PTRatio_TextChanged(object sender, EventArgs e)
         {
+            if (tb_PTRatio.Text.Length > 0)
+            {
+                if (!ValidateConfigField((int)CONFIGFIELD.PTRATIO, false))
+                {
+                    tb_PTRatio.BackColor = Color.LightCoral;
+                    SetupFieldTip.RemoveAll();
+                    SetupFieldTip.Show("Must Be a Number Between 0.01 and 320 With At Most 2 Decimal Places", tb_PTRatio.Parent, tb_PTRatio.Left, tb_PTRatio.Bottom, 10000);
+                    return;
+                }
+                else
+                {
+                    tb_PTRatio.BackColor = Color.White;
+                    SetupFieldTip.RemoveAll();
+                }
+            }
+            else
+            {
+                tb_PTRatio.BackColor = Color.White;
+                SetupFieldTip.RemoveAll();
+            }
         }
 
         private void tb_SystemVoltage_TextChanged(object sender, EventArgs e)
         {
+            if (tb_SystemVoltage.Text.Length > 0)
+            {
+                if (!ValidateConfigField((int)CONFIGFIELD.SYSTEMVOLTAGE, false))
+                {
+                    tb_SystemVoltage.BackColor = Color.LightCoral;
+                    SetupFieldTip.RemoveAll();
+                    SetupFieldTip.Show("Must Be an Integer Between 82 and 32000 Volts, And Between 82 and 660 Volts When Divided By the PT Ratio", tb_SystemVoltage.Parent, tb_SystemVoltage.Left, tb_SystemVoltage.Bottom, 10000);
+                    return;
+                }
+                else
+                {
+                    tb_SystemVoltage.BackColor = Color.White;
+                    SetupFieldTip.RemoveAll();
+                }
+            }
+            else
+            {
+                tb_SystemVoltage.BackColor = Color.White;
+                SetupFieldTip.RemoveAll();
+            }
         }
 
         private void tb_PhaseLossVoltage_TextChanged(object sender, EventArgs e)
         {
+            if (tb_PhaseLossVoltage.Text.Length > 0)
+            {
+                if (!ValidateConfigField((int)CONFIGFIELD.PHASELOSSVOLTAGE, false))
+                {
+                    tb_PhaseLossVoltage.BackColor = Color.LightCoral;
+                    SetupFieldTip.RemoveAll();
+                    SetupFieldTip.Show("Must Be an Integer Between 1 and 99 Percent", tb_PhaseLossVoltage.Parent, tb_PhaseLossVoltage.Left, tb_PhaseLossVoltage.Bottom, 10000);
+                    return;
+                }
+                else
+                {
+                    tb_PhaseLossVoltage.BackColor = Color.White;
+                    SetupFieldTip.RemoveAll();
+                }
+            }
+            else
+            {
+                tb_PhaseLossVoltage.BackColor = Color.White;
+                SetupFieldTip.RemoveAll();
+            }
         }
 
         private void cb_SystemType_SelectionChangeCommitted(object sender, EventArgs e)
         {
+            cb_SystemType.BackColor = Color.White;
+
+            if (cb_SystemType.SelectedIndex == 0) PictureBox_SystemType.BackgroundImage = Properties.Resources.Diagram_1_315x255_;
+            else if (cb_SystemType.SelectedIndex == 1) PictureBox_SystemType.BackgroundImage = Properties.Resources.Diagram_2__315x255_;
+            else if (cb_SystemType.SelectedIndex == 2) PictureBox_SystemType.BackgroundImage = Properties.Resources.Diagram_3__315x255_;
+            else if (cb_SystemType.SelectedIndex == 3) PictureBox_SystemType.BackgroundImage = Properties.Resources.Diagram_4__315x255_;
+            else if (cb_SystemType.SelectedIndex == 4) PictureBox_SystemType.BackgroundImage = Properties.Resources.Diagram_5__315x255_;
+            else if (cb_SystemType.SelectedIndex == 5) PictureBox_SystemType.BackgroundImage = Properties.Resources.Diagram_6__315x255_;
+            else PictureBox_SystemType.BackgroundImage = null;
+
+            // Types 12 and 31 and the direct type 40 connection have no PT, so their PT ratio is 1.00;
+            // type 40 reads back as the direct connection only with that ratio.
+            if ((cb_SystemType.SelectedIndex == 2) || (cb_SystemType.SelectedIndex == 3) || (cb_SystemType.SelectedIndex == 4))
+            {
+                tb_PTRatio.Text = "1.00";
+                tb_PTRatio.Enabled = false;
+            }
+            else tb_PTRatio.Enabled = true;
         }
 
         private void InitializeSetupToolTip()
         {
+            SetupTip.SetToolTip(cb_SystemType, "How the meter is wired to the system; the diagram shows the connection");
+            SetupTip.SetToolTip(tb_CTPrimaryAmps, "CT Primary Current: an Integer Between 5 and 32000 Amps");
+            SetupTip.SetToolTip(cb_CTSecondary, "CT Secondary Output: 1/3 V or 1 V, or N/A For Rogowski Coils");
+            SetupTip.SetToolTip(tb_PTRatio, "PT Ratio: a Number Between 0.01 and 320 With At Most 2 Decimal Places (1.00 With No PT)");
+            SetupTip.SetToolTip(tb_SystemVoltage, "System Voltage: an Integer Between 82 and 32000 Volts, And Between 82 and 660 Volts When Divided By the PT Ratio");
+            SetupTip.SetToolTip(tb_PhaseLossVoltage, "Phase Loss Voltage Threshold: an Integer Between 1 and 99 Percent");
+            SetupTip.SetToolTip(tb_PhaseLossImbalance, "Phase Loss Imbalance Threshold: an Integer Between 1 and 99 Percent");
+            SetupTip.SetToolTip(cb_DemandSubinteral_Count, "Number of Demand SubIntervals: 1 to 6");
+            SetupTip.SetToolTip(tb_DemandSubinterval_Length, "Demand SubInterval Length: 0 or an Integer Between 10 and 32767 Seconds");
+            SetupTip.SetToolTip(cb_displayUnits, "Units Shown On the Meter's Screen: IEC or IEEE");
         }
 
         private bool ValidateConfigField(int iField, bool bFlagEmptyFields)
