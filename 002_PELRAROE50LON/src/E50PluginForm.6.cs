@@ -500,7 +500,7 @@ namespace PELRARO.E50LON
                 }
 
                 XmlSerializer xmlFile = new XmlSerializer(typeof(LonConfigStruct));
-                StreamReader TemplateFileReader = new StreamReader(sFolderAndFileName);
+                StringReader TemplateFileReader = new StringReader(File.ReadAllText(sFolderAndFileName));
                 LonConfigStruct lcsFileContents = new LonConfigStruct();
                 //The following .Deserialize can give a "Inner Exception" error if the XML file chosen does not match the fields present in LonConfigStruct
                 //But it seems there is no way to catch the inner exception. Catching invalid operation exception for other structure mismatches
