@@ -865,6 +865,7 @@ namespace PELRARO.E50LON
                     //Fill fields according to the bUseDatabaseValues flag
                     if(bUseDatabaseValues)  
                     {
+                        Invoke(new Del(delegate {
                         //Fill Fields with Database Values                        
                         if (iSysType_DB == 10) cb_SystemType.SelectedIndex = 0;
                         else if (iSysType_DB == 11) cb_SystemType.SelectedIndex = 1;
@@ -908,12 +909,14 @@ namespace PELRARO.E50LON
                         cb_CTSecondary.BackColor = Color.White; //clear status highlight color
                         cb_DemandSubinteral_Count.BackColor = Color.White; //clear status highlight color
                         cb_displayUnits.BackColor = Color.White; //clear status highlight color
+                        }));
 
                         InvokeSetStatusText1("Setup Successfully Loaded From The Database.", 10);
                         TraceVerbose("Setup successfully loaded from the database.", true);
                     }
                     else
                     {
+                        Invoke(new Del(delegate {
                         //Fill Fields with Device Values
                         if (iSysType == 10) cb_SystemType.SelectedIndex = 0;
                         else if (iSysType == 11) cb_SystemType.SelectedIndex = 1;
@@ -952,6 +955,7 @@ namespace PELRARO.E50LON
                         cb_CTSecondary.BackColor = Color.White; //clear status highlight color
                         cb_DemandSubinteral_Count.BackColor = Color.White; //clear status highlight color
                         cb_displayUnits.BackColor = Color.White; //clear status highlight color
+                        }));
 
                         InvokeSetStatusText1("Setup Successfully Loaded From The Device.", 10);
                         TraceVerbose("Setup Successfully Loaded From The Device.", true);

@@ -522,6 +522,7 @@ namespace PELRARO.E50LON
                     // form consistent whichever source is chosen.
                     if (UseDatabaseValues)
                     {
+                        Invoke(new Del(delegate {
                         tb_cpAlert.Text = DbAlert.ToString();
                         tb_cpAllCurrent.Text = DbAllCurrent.ToString();
                         tb_cpAllEnergy.Text = DbAllEnergy.ToString();
@@ -548,12 +549,14 @@ namespace PELRARO.E50LON
                             cb_cpLoggedData.SelectedIndex = 0;
                         }
                         cb_cpLoggedData.BackColor = Color.White;
+                        }));
 
                         TraceVerbose("Propagation Settings Successfully Loaded From The Database.", true);
                         InvokeSetStatusText1("Propagation Settings Successfully Loaded From The Database.", 10);
                     }
                     else
                     {
+                        Invoke(new Del(delegate {
                         tb_cpAlert.Text = DevAlert.ToString();
                         tb_cpAllCurrent.Text = DevAllCurrent.ToString();
                         tb_cpAllEnergy.Text = DevAllEnergy.ToString();
@@ -577,6 +580,7 @@ namespace PELRARO.E50LON
                             cb_cpLoggedData.SelectedIndex = 0;
                         }
                         cb_cpLoggedData.BackColor = Color.White;
+                        }));
 
                         TraceVerbose("Propagation Settings Successfully Loaded From The Device.", true);
                         InvokeSetStatusText1("Propagation Settings Successfully Loaded From The Device.", 10);
