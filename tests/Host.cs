@@ -72,8 +72,12 @@ namespace E50Plugin.Tests
 
         public static void Close(E50PluginForm form)
         {
+            // A box on the form's thread disables the form while its loop runs; a close handled inside
+            // that loop would leave the run waiting, so the form is closed a moment after the box.
+            Wait(() => !OpenForms().Any(f => f.GetType().Name == "MessageBoxForm") && OnUi(form, () => form.Enabled));
+            Thread.Sleep(300);
             form.Invoke((Action)form.Close);
-            Ui.Join();
+            Assert.True(Ui.Join(30000), "the run did not end");
             Ui = null;
         }
 
@@ -148,7 +152,7 @@ namespace E50Plugin.Tests
             foreach (Form box in OpenForms().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && f.Visible))
             {
                 Button[] buttons = (Button[])box.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                Button button = buttons.FirstOrDefault(b => b != null && b.DialogResult == Answer)
+                Button button = buttons.FirstOrDefault(b => b != null && (b.DialogResult == Answer || b.Text == Answer.ToString()))
                     ?? buttons.FirstOrDefault(b => b != null && b.DialogResult == DialogResult.Yes)
                     ?? buttons.First(b => b != null);
                 string sText = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
