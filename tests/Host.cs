@@ -38,7 +38,7 @@ namespace E50Plugin.Tests
             foreach (Form form in OpenForms().Where(f => f.IsHandleCreated))
                 form.Invoke((Action)form.Close);
             if (Ui != null)
-                Ui.Join();
+                Ui.Join(30000);
             Ui = null;
             File.Copy(Path.Combine(Dir, "Pristine", "Network.xml"), Path.Combine(Dir, "Network.xml"), true);
             lock (Shown) Shown.Clear();
@@ -58,13 +58,14 @@ namespace E50Plugin.Tests
         /// <summary>Runs a command on a device and gives its form once the plug-in has started.</summary>
         public static E50PluginForm Run(int iCommandId, string sDevice)
         {
+            Form[] before = OpenForms();
             Exception failure = null;
             Ui = new Thread(() => { try { Server("/Run", iCommandId.ToString(), sDevice); } catch (Exception e) { failure = e; } });
             Ui.SetApartmentState(ApartmentState.STA);
             Ui.IsBackground = true;
             Ui.Start();
             E50PluginForm form = null;
-            Wait(() => failure != null || (form = OpenForms().OfType<E50PluginForm>().FirstOrDefault()) != null);
+            Wait(() => failure != null || (form = OpenForms().OfType<E50PluginForm>().FirstOrDefault(f => !before.Contains(f))) != null);
             Assert.Null(failure);
             Assert.True(form.evPluginStarted.WaitOne(30000), "the plug-in did not start");
             return form;

@@ -195,7 +195,13 @@ namespace E50Plugin.Tests
             object fileDialog = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
             ComboBox name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog);
             Button ok = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog);
-            dialog.BeginInvoke((Action)(() => { name.Text = sFile; ok.PerformClick(); }));
+            // The dialog fills its folder view after it shows; a click before that is lost, so it is repeated.
+            for (int i = 0; i < 20 && dialog.Visible; i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                try { dialog.Invoke((Action)(() => { name.Text = sFile; ok.PerformClick(); })); }
+                catch (InvalidOperationException) { }
+            }
             Host.Wait(() => !dialog.Visible && Host.OnUi(form, () => form.Enabled));
         }
 
