@@ -99,8 +99,8 @@ namespace PELRARO.E50LON
 
             // Log settings are fetched on a thread-pool thread; the result reaches the UI through
             // the worker.
-            ThreadPool.QueueUserWorkItem(new WaitCallback(GetCurrentLogSettings));
             bGettingLogSettings = true;
+            ThreadPool.QueueUserWorkItem(new WaitCallback(GetCurrentLogSettings));
         }
 
         /// <summary>
