@@ -35,7 +35,8 @@ namespace E50Plugin.Tests
 
         public static void ResetNetwork()
         {
-            foreach (Form form in OpenForms().Where(f => f.IsHandleCreated))
+            // Newest first: a dialog or box that a failed test left open ends before the form under it.
+            foreach (Form form in OpenForms().Where(f => f.IsHandleCreated).Reverse())
                 form.Invoke((Action)form.Close);
             if (Ui != null)
                 Ui.Join(30000);

@@ -45,6 +45,8 @@ namespace E50Plugin.Tests
             Host.OnUi(form, () => { enabled.Checked = true; singleShot.Checked = true; point2.SelectedIndex = point2.FindString("263"); });
             Click(form, "button_log_applySettings");
             Host.WaitForBox("Log Settings Successfully Written");
+            // Get Settings is refused until the write has ended, which is after its box is closed.
+            Host.Wait(() => !(bool)typeof(E50PluginForm).GetField("bSendingLogConfigToDevice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
 
             Host.OnUi(form, () => { Host.Find<RadioButton>(form, "radioButton_logging_disabled").Checked = true; point2.SelectedIndex = -1; });
             Click(form, "button_log_getSettings");
