@@ -52,10 +52,9 @@ namespace PELRARO.E50LON
                     // here we lock this instance of an object to prevent simultaneous access from different threads while acquiring lock...
                     lock (threadLock)
                     {
-                        // Invoke blocks until the UI thread has set the text. It runs inside
-                        // Locker_Status, so calling this from the UI thread while another thread
-                        // holds the lock and waits on the UI would deadlock.
-                        Invoke(new Del(delegate { statusstrip_text1.Text = text; })); // invoke the Text1 status strip message to display
+                        // BeginInvoke does not wait on the UI thread while Locker_Status is held: the UI
+                        // thread takes that lock itself in SetStatusText1, and the two would deadlock.
+                        BeginInvoke(new Del(delegate { statusstrip_text1.Text = text; })); // invoke the Text1 status strip message to display
 
                         // begin or restart timer if they requested we clear the text after a time
                         if (secondsUntilCleared > 0)
@@ -96,8 +95,9 @@ namespace PELRARO.E50LON
                     lock (threadLock)
                     {
                         // Runs as the callback of the status clear timer, on a pool thread, so the
-                        // control is only reached through Invoke.
-                        Invoke(new Del(delegate {
+                        // control is only reached through BeginInvoke, which does not wait on the UI
+                        // thread while the lock is held.
+                        BeginInvoke(new Del(delegate {
                             statusstrip_text1.Text = ""; 
                         })); // invoke the Text1 status strip message to empty        
                     } // end lock
