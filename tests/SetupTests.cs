@@ -188,7 +188,7 @@ namespace E50Plugin.Tests
         {
             ToolStripMenuItem template = form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "Template");
             ToolStripItem item = template.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == sItem);
-            // Mono's dialog opens on the Desktop folder and refuses every file name while that folder is missing.
+            // Mono's dialog opens on the Desktop folder, and while that folder is missing it can refuse the file name.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             form.BeginInvoke((Action)item.PerformClick);
 
