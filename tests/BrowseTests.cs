@@ -154,12 +154,10 @@ namespace E50Plugin.Tests
             E50PluginForm form = Host.Run(20, "E50F5 Meter");
             MethodInfo setOnUi = typeof(E50PluginForm).GetMethod("SetStatusText1", BindingFlags.NonPublic | BindingFlags.Instance);
             MethodInfo setFromWorker = typeof(E50PluginForm).GetMethod("InvokeSetStatusText1", BindingFlags.NonPublic | BindingFlags.Instance);
-            bool bStop = false;
-            new System.Threading.Thread(() => { while (!bStop) setFromWorker.Invoke(form, new object[] { "polled", 10 }); }) { IsBackground = true }.Start();
+            var worker = new System.Threading.Thread(() => { for (int i = 0; i < 2000; i++) setFromWorker.Invoke(form, new object[] { "polled", 10 }); }) { IsBackground = true };
+            worker.Start();
             IAsyncResult clicks = form.BeginInvoke((Action)(() => { for (int i = 0; i < 2000; i++) setOnUi.Invoke(form, new object[] { "clicked", 10 }); }));
-            bool bDone = clicks.AsyncWaitHandle.WaitOne(30000);
-            bStop = true;
-            Assert.True(bDone, "the UI thread and the worker deadlocked on the status lock");
+            Assert.True(clicks.AsyncWaitHandle.WaitOne(30000) && worker.Join(30000), "the UI thread and the worker deadlocked on the status lock");
             Host.Close(form);
         }
 
