@@ -679,6 +679,12 @@ namespace PELRARO.E50LON
                             // put back read "door" since polling has stopped
                             pollTimerSyncPoint = 0;
                         }
+                        finally
+                        {
+                            // put back read "door" whatever else the poll threw, so later ticks
+                            // still poll
+                            pollTimerSyncPoint = 0;
+                        }
                     }
                 }
                 // put back read "door" since polling is done
