@@ -982,11 +982,9 @@ namespace PELRARO.E50LON
                                 button_Config_getSettings_Click(null, null);
                             };
                         }
-                        // BeginInvoke queues the retry on the UI thread, so it starts only after
-                        // this worker has returned and the finally block has cleared
+                        // The finally block queues the retry on the UI thread once it has cleared
                         // bGettingCurrentConfig. Otherwise the retry would be refused as a
                         // duplicate.
-                        this.BeginInvoke(FailedToTestDeviceCommunicationDelegate);
                     }
                 }
                 else
@@ -999,6 +997,8 @@ namespace PELRARO.E50LON
             {
                 //Release the Activate button so it can be processed again.
                 bGettingCurrentConfig = false;
+                if (FailedToTestDeviceCommunicationDelegate != null)
+                    this.BeginInvoke(FailedToTestDeviceCommunicationDelegate);
             }                     
         }
     }

@@ -22,7 +22,7 @@ namespace PELRARO.E50LON
             // ignore if a request to send the config is already underway
             if (bSendingConfigToDevice)
             {
-                // Re-entry guard: only one config send may run at a time; the flag is set after
+                // Re-entry guard: only one config send may run at a time; the flag is set before
                 // queuing the worker and is cleared in SendConfigToDevice's finally block.
                 SetStatusText1("Ignoring duplicate request to apply settings.", 10);
                 return;
@@ -55,10 +55,10 @@ namespace PELRARO.E50LON
             if (CheckIfAllConfigFieldsReady()) //Values are proper formats for writing to the device
             {
                 // Write Configs to Device
-                ThreadPool.QueueUserWorkItem(new WaitCallback(SendConfigToDevice));
                 // The worker runs on a thread-pool thread, so this handler returns at once and the
                 // UI stays responsive while the meter is written and read back.
                 bSendingConfigToDevice = true;
+                ThreadPool.QueueUserWorkItem(new WaitCallback(SendConfigToDevice));
             }
             else
             {
@@ -338,6 +338,7 @@ namespace PELRARO.E50LON
             // True when the external current sensor is chosen; the CT secondary property is then
             // neither written nor verified.
             bool bCT_Secondary_0 = false;
+            Del d2 = null;
 
             try
             {
@@ -747,16 +748,14 @@ namespace PELRARO.E50LON
                     if (newDialogResult == DialogResult.Retry)
                     {
                         //resubmit for retry
-                        Del d2 = delegate()
+                        d2 = delegate()
                         {
                             button_Config_ApplyChanges_Click(null, null);
                         };
 
                         // The retry is posted to the UI thread so the click handler's guards and
-                        // validation run again there; the finally block clears
-                        // bSendingConfigToDevice on the way out, before the posted handler can
-                        // check it.
-                        BeginInvoke(d2);
+                        // validation run again there; the finally block posts it once it has
+                        // cleared bSendingConfigToDevice.
                         return;
                     }
                 }
@@ -774,6 +773,8 @@ namespace PELRARO.E50LON
                 // Cleared on every exit path, including exceptions and the retry return, so a
                 // failed send never leaves the apply button permanently ignored.
                 bSendingConfigToDevice = false;
+                if (d2 != null)
+                    BeginInvoke(d2);
             }
         }
 

@@ -206,8 +206,8 @@ namespace PELRARO.E50LON
             {
                 if (!bApplyingPropSettings)
                 {
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(GetCurrentPropSettings));
                     bGettingPropSettings = true;
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(GetCurrentPropSettings));
                 }
                 else
                 {
@@ -602,14 +602,12 @@ namespace PELRARO.E50LON
                         "UNSUCCESSFUL SETTING LOAD", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                     if (rslt == DialogResult.Retry)
                     {
-                        // The retry is posted to the UI thread with BeginInvoke and goes back
-                        // through the click handler. The handler runs its busy-flag checks again
-                        // before it queues a new read.
+                        // The retry is posted to the UI thread with BeginInvoke, by the finally
+                        // block once the flag is cleared, and goes back through the click
+                        // handler. The handler runs its busy-flag checks again before it queues a
+                        // new read.
                         if(EndDowndelegate==null)
                             EndDowndelegate =() => { button_prop_getSettings_Click(null, null); };
-                        Del dEL = EndDowndelegate;
-
-                        BeginInvoke(dEL);
                     }
                 }
                 else
@@ -625,6 +623,8 @@ namespace PELRARO.E50LON
                 // is not yet started. Without this, later get requests would be ignored as
                 // duplicates forever.
                 bGettingPropSettings = false;
+                if (EndDowndelegate != null)
+                    BeginInvoke(EndDowndelegate);
             }
         }
 
@@ -646,8 +646,8 @@ namespace PELRARO.E50LON
                         if (CheckIfAllPropFieldsReady())
                         {
                             SetStatusText1("Applying Propagation Settings to Device/Database...", -1);
-                            ThreadPool.QueueUserWorkItem(new WaitCallback(ApplyPropSettings));
                             bApplyingPropSettings = true;
+                            ThreadPool.QueueUserWorkItem(new WaitCallback(ApplyPropSettings), GetLonPropagationSettingsFromFields());
                         }
                         else
                         {

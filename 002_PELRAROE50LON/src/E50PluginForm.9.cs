@@ -18,6 +18,7 @@ namespace PELRARO.E50LON
             // This is set before the try so that the COMException handler can name the target even
             // when the failure happens before the mode check.
             string sDeviceOrDatabase = "Device";
+            Del retryDelegate = null;
             try
             {
                 int deviceActivityMode = IsDeviceResponsive();
@@ -465,13 +466,12 @@ namespace PELRARO.E50LON
 
                     if (result2 == DialogResult.Retry)
                     {
-                        // The retry is queued with BeginInvoke so this method can return and its
-                        // finally block can clear bApplyingPropSettings before the click handler
-                        // starts again.
-                        this.BeginInvoke((Del)delegate
+                        // The retry is queued with BeginInvoke by the finally block, once it has
+                        // cleared bApplyingPropSettings, before the click handler starts again.
+                        retryDelegate = (Del)delegate
                         {
                             button_prop_ApplySettings_Click(null, null);
-                        }); //so it returns                                        
+                        };
                     }
                 }
                 else
@@ -498,6 +498,8 @@ namespace PELRARO.E50LON
                 // The flag is cleared on every path, including the retry path, so a further apply
                 // is not blocked after an exception.
                 bApplyingPropSettings = false;
+                if (retryDelegate != null)
+                    this.BeginInvoke(retryDelegate);
             }
         }//end function ApplyPropSettings
 
