@@ -31,6 +31,8 @@ namespace E50Plugin.Tests
         {
             E50PluginServer.PluginTrace = new TraceSource("E50Plugin");
             E50PluginServer.FrameworkTrace = new TraceSource("LnsPluginFramework");
+            // A control touched from a worker thread throws, as it does on Windows under a debugger.
+            Control.CheckForIllegalCrossThreadCalls = true;
         }
 
         public static void ResetNetwork()

@@ -509,6 +509,8 @@ namespace PELRARO.E50LON
 
             TraceVerbose("StartPlugin Function", true);
 
+            // The controls are filled on the form's thread; this method runs on a pool thread.
+            Invoke(new Del(delegate {
             this.TextBox_Main.Clear();
 
             //load previous settings
@@ -536,6 +538,7 @@ namespace PELRARO.E50LON
 
             this.statusstrip_text1.Text = "";
             button_Instantaneous_Click(null, null);
+            }));
 
             bool bWaitForFadeIn = false;
             // The fade timer is only started if the form isn't already opaque. Otherwise
@@ -633,7 +636,8 @@ namespace PELRARO.E50LON
                     //   the SCPTpartNumber point is used
                     LcaConfigProperty prop = (LcaConfigProperty)props["SCPTpartNumber"];
                     LcaDataPoint dp = (LcaDataPoint)prop.GetDataPoint(0, 1);
-                    this.tb_meterModel.Text = (string)dp.FormattedValue;
+                    string sModel = (string)dp.FormattedValue;
+                    Invoke(new Del(delegate { this.tb_meterModel.Text = sModel; }));
 
                     //   the SCPTserialNumber point is used
                     prop = (LcaConfigProperty)props["SCPTserialNumber"];
@@ -650,7 +654,7 @@ namespace PELRARO.E50LON
                         serialNum = serialNum + " (" + num.ToString("X") + " HEX)";
                     }
                     // display all this data
-                    this.tb_serialNumber.Text = serialNum;
+                    Invoke(new Del(delegate { this.tb_serialNumber.Text = serialNum; }));
 
 
                     //   the nvoFullFwVersion point is used
@@ -658,7 +662,8 @@ namespace PELRARO.E50LON
                     LcaNetworkVariable NV = (LcaNetworkVariable)NVs.ItemByProgrammaticName("nvoFullFwVersion");
                     dp = (LcaDataPoint)NV.GetDataPoint(0);
                     string revisionStr = (string)dp.FormattedValue;
-                    this.tb_firmwareVersions.Text = FormatRevisionString(revisionStr);
+                    string sRevision = FormatRevisionString(revisionStr);
+                    Invoke(new Del(delegate { this.tb_firmwareVersions.Text = sRevision; }));
 
                 }
             }

@@ -279,8 +279,10 @@ namespace PELRARO.E50LON
         /// <param name="sTitle">Message box caption</param>
         /// <param name="buttons">Buttons to show</param>
         /// <param name="icon">Icon to show</param>
-        private void InvokeMessageBox(string sText, string sTitle, MessageBoxButtons buttons, MessageBoxIcon icon)
+        /// <returns>The button the user pressed; None when the box was skipped</returns>
+        private DialogResult InvokeMessageBox(string sText, string sTitle, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
+            DialogResult result = DialogResult.None;
             if (!evQuit.WaitOne(0))
             {
                 if (evFullyVisible.WaitOne(0))
@@ -289,10 +291,11 @@ namespace PELRARO.E50LON
                     // closes the box.
                     Invoke(new Del(delegate
                     {
-                        MessageBox.Show(sText, sTitle, buttons, icon);
+                        result = MessageBox.Show(sText, sTitle, buttons, icon);
                     }));
                 }
             }
+            return result;
         }// end InvokeMessageBox
         #endregion
 
@@ -898,12 +901,13 @@ namespace PELRARO.E50LON
             {
                 meter = GetTimeFromDataPoint(dp);
                 string MeterTime = string.Format("{0} {1}", meter.ToLongDateString(), meter.ToLongTimeString());
-                // The text box is set directly from the polling thread without Invoke.
-                tb_meterTime.Text = MeterTime;
+                // The polling thread posts the text to the form's thread, as UpdateOnePollValue
+                // does.
+                BeginInvoke(new Del(delegate { tb_meterTime.Text = MeterTime; }));
             }
             catch (FormatException)
             {
-                tb_meterTime.Text = "Invalid Time";
+                BeginInvoke(new Del(delegate { tb_meterTime.Text = "Invalid Time"; }));
             }
             
             #endregion
@@ -917,6 +921,7 @@ namespace PELRARO.E50LON
             string strAlert = (string)dp.FormattedValue;
             // each comma separated flag that is set adds its alert text to the list
             string[] strSplit = strAlert.Split(',');
+            BeginInvoke(new Del(delegate {
             rtbAlert.Clear();
             rtbAlert.SelectionBullet = true;
 
@@ -942,6 +947,7 @@ namespace PELRARO.E50LON
                 rtbAlert.ForeColor = Color.Red;
                 rtbAlert.SelectionBullet = false;
             }
+            }));
             
             #endregion
         }// end PollStatusValues()

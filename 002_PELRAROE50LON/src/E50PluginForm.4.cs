@@ -81,11 +81,11 @@ namespace PELRARO.E50LON
                 // The long date and long time formats follow the PC's current culture, so the text
                 // differs between machines.
                 string sNewestTime = string.Format("{0} {1}", newestTime.ToLongDateString(), newestTime.ToLongTimeString());
-                this.tb_log_newestTime.Text = sNewestTime;
+                BeginInvoke(new Del(delegate { this.tb_log_newestTime.Text = sNewestTime; }));
             }
             else
             {
-                this.tb_log_newestTime.Text = "Invalid Time";
+                BeginInvoke(new Del(delegate { this.tb_log_newestTime.Text = "Invalid Time"; }));
             }
         }
 

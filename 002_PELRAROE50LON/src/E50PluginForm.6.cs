@@ -850,7 +850,7 @@ namespace PELRARO.E50LON
                             //The above remap of CT Sec Ratio 32768 to 1 seems to differ between version 2.21 of the device and 3.21 of the device.
                             //The above CTsecRatio value of 32768 is the updated 3.21 value.
                             //If not then show popup dialog to determine what to do
-                            dlr = MessageBox.Show(this, "Values From The Device Do No Match The Database. Fill in Fields With Device Values?" + System.Environment.NewLine + System.Environment.NewLine + "Press YES to use Device Values" + System.Environment.NewLine + "Press NO to use Database Values", "SELECT SOURCE", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+                            dlr = InvokeMessageBox("Values From The Device Do No Match The Database. Fill in Fields With Device Values?" + System.Environment.NewLine + System.Environment.NewLine + "Press YES to use Device Values" + System.Environment.NewLine + "Press NO to use Database Values", "SELECT SOURCE", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                             // Yes selects the device values and No selects the database values.
                             // Without a mismatch, the device values are used silently.
                             if (dlr == DialogResult.Yes) bUseDatabaseValues = false;
@@ -970,7 +970,7 @@ namespace PELRARO.E50LON
                 if (cex.Message.Contains("Cannot communicate with the device"))
                 {
                     TraceError("Loading of Current Configuration Settings Unsuccessful because plugin could not communicate with the device. Details:" + cex.ToString(),true);
-                    dlr2 = MessageBox.Show(this, "Failed to load curent Configuration Settings. Could not communicated with the device.", "UNSUCCESSFUL SETTING LOAD", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
+                    dlr2 = InvokeMessageBox("Failed to load curent Configuration Settings. Could not communicated with the device.", "UNSUCCESSFUL SETTING LOAD", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                     if (dlr2 == DialogResult.Retry)
                     {
                         if (FailedToTestDeviceCommunicationDelegate == null)
@@ -990,7 +990,7 @@ namespace PELRARO.E50LON
                 else
                 {
                     TraceError("Loading of Current Configuration Settings Unsuccessful. Details:" + cex.ToString(), true);
-                    MessageBox.Show(this, "Loading of Current Configuration Settings Unsuccessful. Details:" + System.Environment.NewLine + cex.ToString());
+                    InvokeMessageBox("Loading of Current Configuration Settings Unsuccessful. Details:" + System.Environment.NewLine + cex.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.None);
                 }
             }            
             finally

@@ -332,8 +332,8 @@ namespace PELRARO.E50LON
         {
             // Each setting exists twice: the raw int used to compare on read-back, and its string
             // form written to FormattedValue.
-            string SystemType, CTPrimaryAmps, CTSecondaryAmps, PTratio, SystemVoltage, PhaseLossVoltage, PhaseLossImbalance, DemandSubintervalCount, DemandSubintervalLength, DisplayUnits;
-            int RawSystemTypeValue, RawCTPrimaryAmpsValue, RawCTSecondaryAmpsValue, RawPTratioValue, RawSystemVoltageValue, RawPhaseLossVoltageValue, RawPhaseLossImbalanceValue, RawDemandSubintervalCountValue, RawDemandSubintervalLengthValue, RawDisplayUnitsValue;
+            string SystemType = null, CTPrimaryAmps = null, CTSecondaryAmps = null, PTratio = null, SystemVoltage = null, PhaseLossVoltage = null, PhaseLossImbalance = null, DemandSubintervalCount = null, DemandSubintervalLength = null, DisplayUnits = null;
+            int RawSystemTypeValue = 0, RawCTPrimaryAmpsValue = 0, RawCTSecondaryAmpsValue = 0, RawPTratioValue = 0, RawSystemVoltageValue = 0, RawPhaseLossVoltageValue = 0, RawPhaseLossImbalanceValue = 0, RawDemandSubintervalCountValue = 0, RawDemandSubintervalLengthValue = 0, RawDisplayUnitsValue = 0;
             string StatusMessageDevice = "Device";
             // True when the external current sensor is chosen; the CT secondary property is then
             // neither written nor verified.
@@ -367,6 +367,8 @@ namespace PELRARO.E50LON
                 InvokeSetStatusText1("Writing Configuration to the " + StatusMessageDevice + "...", 10);
                 TraceVerbose("Writing Configuration to the " + StatusMessageDevice + ".", true);
 
+                // The fields are read on the form's thread.
+                Invoke(new Del(delegate {
                 //System Type
                 if (cb_SystemType.SelectedIndex == 0)
                 {
@@ -468,6 +470,7 @@ namespace PELRARO.E50LON
                 //Display Units
                 RawDisplayUnitsValue = cb_displayUnits.SelectedIndex;
                 DisplayUnits = RawDisplayUnitsValue.ToString();
+                }));
 
                 LcaAppDevice _theDevice;
 
@@ -713,14 +716,12 @@ namespace PELRARO.E50LON
                     if (DeviceOnlineState == 4 || DeviceOnlineState == 12) // online or unknown
                     {
 
-                        // MessageBox.Show is called from the worker thread with this form as
-                        // owner.
-                        MessageBox.Show(this, "Configuration Successfully Written to the " + StatusMessageDevice + ".",
+                        InvokeMessageBox("Configuration Successfully Written to the " + StatusMessageDevice + ".",
             "DEVICE/DATABASE WRITE SUCCESSFUL", MessageBoxButtons.OK, MessageBoxIcon.None);
                     }
                     else
                     {
-                        MessageBox.Show(this, "Configuration Successfully Written to the " + StatusMessageDevice + "." + Environment.NewLine + Environment.NewLine +
+                        InvokeMessageBox("Configuration Successfully Written to the " + StatusMessageDevice + "." + Environment.NewLine + Environment.NewLine +
             "NOTE: DEVICE IS NOT ONLINE. Values on the Device May Now Be " + Environment.NewLine + "Out Of Sync With The Values Just Written to the " + StatusMessageDevice + ".",
             "DATABASE WRITE SUCCESSFUL", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -729,7 +730,7 @@ namespace PELRARO.E50LON
                 {
                     TraceWarning("Configuration Values Were Not Successfully Written to the " + StatusMessageDevice + ". Failed Updates:" + Environment.NewLine + strFailedUpdates, true);
                     InvokeSetStatusText1("Configuration Write Failed.", 10);
-                    MessageBox.Show(this, "Some of The Values Were Not Successfully Written to the " + StatusMessageDevice + ". Failed Updates:" + Environment.NewLine + strFailedUpdates,
+                    InvokeMessageBox("Some of The Values Were Not Successfully Written to the " + StatusMessageDevice + ". Failed Updates:" + Environment.NewLine + strFailedUpdates,
                         "WRITE FAILED", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
@@ -742,7 +743,7 @@ namespace PELRARO.E50LON
                     TraceError("Plugin could not communicate with the device while attempting to send configuration to " + StatusMessageDevice + ". Error details:" + comEx.ToString(), true);
 
                     //ask user to retry
-                    DialogResult newDialogResult = MessageBox.Show(this, "Failed to Apply Configuration Settings. Could not communicated with the device.",
+                    DialogResult newDialogResult = InvokeMessageBox("Failed to Apply Configuration Settings. Could not communicated with the device.",
                     "UNSUCCESSFUL SETTING WRITE", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
 
                     if (newDialogResult == DialogResult.Retry)
@@ -762,8 +763,8 @@ namespace PELRARO.E50LON
                 else
                 {
                     TraceError("An Error Occurred While Attempting To Send Configuration To " + StatusMessageDevice + ". Error Details:" + comEx.ToString(), true);
-                    SetStatusText1("An Error Occurred While Attempting To Send Configuration To The " + StatusMessageDevice + ".", 10);
-                    MessageBox.Show(this, "An Error Occurred While Attempting To Send Configuration To " + StatusMessageDevice + ". Error Details:" +
+                    InvokeSetStatusText1("An Error Occurred While Attempting To Send Configuration To The " + StatusMessageDevice + ".", 10);
+                    InvokeMessageBox("An Error Occurred While Attempting To Send Configuration To " + StatusMessageDevice + ". Error Details:" +
                         Environment.NewLine + comEx.ToString(),
                     "UNSUCCESSFUL SETTING WRITE", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }

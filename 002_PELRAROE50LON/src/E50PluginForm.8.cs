@@ -494,7 +494,7 @@ namespace PELRARO.E50LON
                             // A Yes answer fills in the device values and a No answer fills in the
                             // database values. There is no cancel, so the fields are always
                             // overwritten.
-                            var result = MessageBox.Show(this, message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+                            var result = InvokeMessageBox(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
 
                             if (result == DialogResult.Yes)
                             {
@@ -598,7 +598,7 @@ namespace PELRARO.E50LON
                 if (comEx.Message.Contains("Cannot communicate with the device"))
                 {
                     TraceError("Loading of Current Propagation Settings Unsuccessful because plugin could not communicate with the device. Details:" + comEx.ToString(), true);
-                    DialogResult rslt = MessageBox.Show(this, "Failed to load curent Propagation Settings. Could not communicated with the device.",
+                    DialogResult rslt = InvokeMessageBox("Failed to load curent Propagation Settings. Could not communicated with the device.",
                         "UNSUCCESSFUL SETTING LOAD", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                     if (rslt == DialogResult.Retry)
                     {
@@ -613,7 +613,7 @@ namespace PELRARO.E50LON
                 else
                 {
                     TraceError("Loading of Current Propagation Settings Unsuccessful. Details:" + comEx.ToString(), true);
-                    MessageBox.Show(this, "Loading of Current Propagation Settings Unsuccessful. Details:" +
+                    InvokeMessageBox("Loading of Current Propagation Settings Unsuccessful. Details:" +
                                 System.Environment.NewLine + comEx.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }

@@ -57,48 +57,48 @@ namespace PELRARO.E50LON
                 string snvoUcptMaxNvUpdtLimit;
                 string snvoLoggedData;
 
-                // Double.Parse throws FormatException on empty or bad text. That exception is not
-                // caught here, so CheckIfAllPropFieldsReady is expected to have passed before this
-                // runs.
-                double dnvoAlert = Double.Parse(tb_cpAlert.Text);
+                // The click handler parsed the fields on the form's thread, once
+                // CheckIfAllPropFieldsReady had passed.
+                LonPropogationSettings fields = (LonPropogationSettings)stateinfo;
+                double dnvoAlert = fields.cpAlert;
                 snvoAlert = dnvoAlert.ToString();  //need a string to send to device and folder; 
 
-                double dnvoAvgCurrent = Double.Parse(tb_cpAllCurrent.Text);
+                double dnvoAvgCurrent = fields.cpAllCurrent;
                 // The minimum-send-time properties take the "d h:m:s:ms" text form, while the
                 // max-send-time, delta and limit properties below take a plain number string.
                 snvoAvgCurrent = SecondsToSCPTMinSndTString(dnvoAvgCurrent);
 
-                double dnvoRealEnergy = Double.Parse(tb_cpAllEnergy.Text);
+                double dnvoRealEnergy = fields.cpAllEnergy;
                 snvoRealEnergy = SecondsToSCPTMinSndTString(dnvoRealEnergy);
 
-                double dnvoRealPower = Double.Parse(tb_cpAllPower.Text);
+                double dnvoRealPower = fields.cpAllPower;
                 snvoRealPower = SecondsToSCPTMinSndTString(dnvoRealPower);
 
-                double dnvoAvgPowerFactor = Double.Parse(tb_cpAllPowerFactor.Text);
+                double dnvoAvgPowerFactor = fields.cpAllPowerFactor;
                 snvoAvgPowerFactor = SecondsToSCPTMinSndTString(dnvoAvgPowerFactor);
 
-                double dnvoAvgLLVoltage = Double.Parse(tb_cpAllVoltage.Text);
+                double dnvoAvgLLVoltage = fields.cpAllVoltage;
                 snvoAvgLLVoltage = SecondsToSCPTMinSndTString(dnvoAvgLLVoltage);
 
-                double dnvoFrequency = Double.Parse(tb_cpFrequency.Text);
+                double dnvoFrequency = fields.cpFrequency;
                 snvoFrequency = SecondsToSCPTMinSndTString(dnvoFrequency);
 
-                double dnvoEnrgyResetCnt = Double.Parse(tb_cpEnrgyResetCnt.Text);
+                double dnvoEnrgyResetCnt = fields.cpEnrgyResetCnt;
                 snvoEnrgyResetCnt = dnvoEnrgyResetCnt.ToString();
 
-                double dnvoUcptMaxNvUpdtLimit = Double.Parse(tb_cpMaxNvSntPerSec.Text);
+                double dnvoUcptMaxNvUpdtLimit = fields.cpMaxNvSntPerSec;
                 snvoUcptMaxNvUpdtLimit = dnvoUcptMaxNvUpdtLimit.ToString(); //need a string to send to the device and folder
 
-                double dnvoPulseCount = Double.Parse(tb_cpPulseCount.Text);
+                double dnvoPulseCount = fields.cpPulseCount;
                 snvoPulseCount = dnvoPulseCount.ToString();
 
-                double dnvoSrartupCount = Double.Parse(tb_cpStartupCount.Text);
+                double dnvoSrartupCount = fields.cpStartupCount;
                 snvoSrartupCount = dnvoSrartupCount.ToString();
 
                 // Maps the combo index 0..9 to 0.1..1.0. Floating-point steps such as 0.3 may
                 // format with extra digits, and the read-back uses DoublesEqual rather than ==,
                 // which absorbs that drift.
-                double dnvoLoggedData = 0.1 * (cb_cpLoggedData.SelectedIndex + 1); //{0.1, ... 1.0}
+                double dnvoLoggedData = 0.1 * (fields.cpLoggedDataIndex + 1); //{0.1, ... 1.0}
                 snvoLoggedData = dnvoLoggedData.ToString(); //need a string to send to device and folder;
 
                 LcaAppDevice device;
@@ -415,9 +415,8 @@ namespace PELRARO.E50LON
                     if (deviceActivityMode == 4 || 
                         deviceActivityMode == 12)
                     {
-                        // MessageBox.Show is called from the worker thread with this form as
-                        // owner, while status updates go through the Invoke helpers.
-                        MessageBox.Show(this,
+                        // The box, like the status updates, goes through the Invoke helpers.
+                        InvokeMessageBox(
                         "Propagation Settings Successfully Written to the " + sDeviceOrDatabase + ".",
                         "DEVICE/DATABASE WRITE SUCCESSFUL",
                         MessageBoxButtons.OK,
@@ -425,7 +424,7 @@ namespace PELRARO.E50LON
                     }
                     else
                     {
-                        MessageBox.Show(this,
+                        InvokeMessageBox(
                         "Propagation Settings Successfully Written to the " + sDeviceOrDatabase + "." + //db
                         Environment.NewLine + Environment.NewLine +
                         "NOTE: DEVICE IS NOT ONLINE. Values on the Device May Now Be " + Environment.NewLine +
@@ -441,7 +440,7 @@ namespace PELRARO.E50LON
                                         Environment.NewLine + sFailedUpdates, true);
                     this.InvokeSetStatusText1("Propagation Settings Write Failed.", 10);
 
-                    MessageBox.Show(this,
+                    InvokeMessageBox(
                         "Some of The Values Were Not Successfully Written to the " + sDeviceOrDatabase + ". Failed Updates:" + Environment.NewLine + sFailedUpdates, //db
                         "WRITE FAILED",
                         MessageBoxButtons.OK,
@@ -458,7 +457,7 @@ namespace PELRARO.E50LON
                     TraceError("Plugin could not communicate with the device while attempting to send propagation settings to " +
                     sDeviceOrDatabase + ". Error details:" + ce.ToString(), true); //db
 
-                    DialogResult result2 = MessageBox.Show(this,
+                    DialogResult result2 = InvokeMessageBox(
                         "Failed to apply Propagation Settings. Could not communicated with the device.",
                         "UNSUCCESSFUL SETTING WRITE",
                         MessageBoxButtons.RetryCancel,
@@ -478,12 +477,10 @@ namespace PELRARO.E50LON
                 {
                     TraceError("An Error Occurred While Attempting To Send Propagation Settings To " + 
                         sDeviceOrDatabase + ". Error Details:" + ce.ToString(), true); //db
-                    // This calls SetStatusText1 directly, not the InvokeSetStatusText1 used
-                    // elsewhere in this worker.
-                    SetStatusText1("An Error Occurred While Attempting To Send Propagation Settings To The " + 
+                    InvokeSetStatusText1("An Error Occurred While Attempting To Send Propagation Settings To The " + 
                         sDeviceOrDatabase + ".", 10); //db
 
-                    MessageBox.Show(this,
+                    InvokeMessageBox(
                         "An Error Occurred While Attempting To Send Propagation Settings To " + //db
                         sDeviceOrDatabase + ". Error Details:" + Environment.NewLine +
                         ce.ToString(),
