@@ -29,6 +29,18 @@ namespace E50Plugin.Tests
         }
 
         [Fact]
+        public void GetSettingsReportsAMeterValueThatFitsNoChoice()
+        {
+            var form = Host.Run(13, "E50F2 Meter");
+            Cp(form, "nvoLoggedData", "SCPTminSendTime").GetDataPoint(0, 0).FormattedValue = "0.5";
+            Ui.SelectTab(form, "tab_Prop");
+            Ui.Click(form, "button_prop_getSettings");
+
+            Host.WaitForBox("Loading of Current Propagation Settings Unsuccessful");
+            Host.Close(form);
+        }
+
+        [Fact]
         public void ApplySettingsWritesTheMeterAndReadsItBack()
         {
             var form = Host.Run(13, "E50F2 Meter");

@@ -61,6 +61,17 @@ namespace E50Plugin.Tests
         }
 
         [Fact]
+        public void GetSettingsReportsAMeterValueThatFitsNoChoice()
+        {
+            var form = Host.Run(13, "E50F2 Meter");
+            Ui.Meter(form)["UCPTdisplayUnits"].GetDataPoint(0, 0).FormattedValue = "7";
+            Ui.Click(form, "button_Config_getSettings");
+
+            Host.WaitForBox("Loading of Current Configuration Settings Unsuccessful");
+            Host.Close(form);
+        }
+
+        [Fact]
         public void FieldsOutOfRangeTurnRedAndApplyIsRefused()
         {
             var form = Host.Run(13, "E50F2 Meter");

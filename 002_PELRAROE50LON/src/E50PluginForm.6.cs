@@ -725,8 +725,8 @@ namespace PELRARO.E50LON
                     // set.
                     dataPoint = confProp.GetDataPoint(0, 2);
                     sTemp = dataPoint.FormattedValue;
-                    // int.Parse throws on a non-numeric formatted value. That ends the whole read,
-                    // and the finally block still releases the flag.
+                    // int.Parse throws on a non-numeric formatted value. That ends the whole read
+                    // with an error box, and the finally block still releases the flag.
                     iSysType_DB = int.Parse(sTemp);
                     if (bDeviceIsResponsive)
                     {
@@ -993,6 +993,13 @@ namespace PELRARO.E50LON
                     InvokeMessageBox("Loading of Current Configuration Settings Unsuccessful. Details:" + System.Environment.NewLine + cex.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.None);
                 }
             }            
+            catch (Exception ex)
+            {
+                // A value that does not parse or does not fit its field ends the read here, not
+                // the process.
+                TraceError("Loading of Current Configuration Settings Unsuccessful. Details:" + ex.ToString(), true);
+                InvokeMessageBox("Loading of Current Configuration Settings Unsuccessful. Details:" + System.Environment.NewLine + ex.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.None);
+            }
             finally
             {
                 //Release the Activate button so it can be processed again.

@@ -769,6 +769,15 @@ namespace PELRARO.E50LON
                     "UNSUCCESSFUL SETTING WRITE", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            catch (Exception ex)
+            {
+                // A read-back value that does not parse ends the write here, not the process.
+                TraceError("An Error Occurred While Attempting To Send Configuration To " + StatusMessageDevice + ". Error Details:" + ex.ToString(), true);
+                InvokeSetStatusText1("An Error Occurred While Attempting To Send Configuration To The " + StatusMessageDevice + ".", 10);
+                InvokeMessageBox("An Error Occurred While Attempting To Send Configuration To " + StatusMessageDevice + ". Error Details:" +
+                    Environment.NewLine + ex.ToString(),
+                "UNSUCCESSFUL SETTING WRITE", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 // Cleared on every exit path, including exceptions and the retry return, so a

@@ -617,6 +617,14 @@ namespace PELRARO.E50LON
                                 System.Environment.NewLine + comEx.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            catch (Exception ex)
+            {
+                // A value that does not parse or does not fit its field ends the read here, not
+                // the process.
+                TraceError("Loading of Current Propagation Settings Unsuccessful. Details:" + ex.ToString(), true);
+                InvokeMessageBox("Loading of Current Propagation Settings Unsuccessful. Details:" +
+                                System.Environment.NewLine + ex.ToString(), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 // The flag is cleared on every exit path, including an exception or a plugin that

@@ -490,6 +490,19 @@ namespace PELRARO.E50LON
 
                 }
             }
+            catch (Exception ex)
+            {
+                // A read-back value that does not parse ends the write here, not the process.
+                TraceError("An Error Occurred While Attempting To Send Propagation Settings To " + 
+                    sDeviceOrDatabase + ". Error Details:" + ex.ToString(), true); //db
+                InvokeMessageBox(
+                    "An Error Occurred While Attempting To Send Propagation Settings To " + //db
+                    sDeviceOrDatabase + ". Error Details:" + Environment.NewLine +
+                    ex.ToString(),
+                    "UNSUCCESSFUL SETTING WRITE",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+            }
             finally
             {
                 // The flag is cleared on every path, including the retry path, so a further apply
