@@ -208,8 +208,8 @@ namespace PELRARO.E50LON
         }
 
         /// <summary>
-        /// The previous stream is closed before the new one opens. The new file always overwrites
-        /// any existing file of the same name.
+        /// The previous stream is closed before the new one opens; if the new one can't be opened,
+        /// IsOpen is false. The new file always overwrites any existing file of the same name.
         /// </summary>
         public bool StartAgain(String Subject, String FolderPath, bool IsCSV)
         {
@@ -231,6 +231,7 @@ namespace PELRARO.E50LON
                 if (this.bStreamOpen == true)
                 {
                     this.strWriter.Close();
+                    this.bStreamOpen = false;
                 }
 
                 this.strWriter = new System.IO.StreamWriter(FilePath);
@@ -252,6 +253,7 @@ namespace PELRARO.E50LON
                 if (this.bStreamOpen == true)
                 {
                     this.strWriter.Close();
+                    this.bStreamOpen = false;
                 }
                 this.strWriter = new System.IO.StreamWriter(filepath);
                 this.m_FilePath = filepath;
