@@ -242,12 +242,15 @@ namespace E50Plugin.Tests
             Assert.Contains("Done (returnCode = LDRF_ERR_DUPLICATE)", LogOfThisTest());
         }
 
-        [Fact]
-        public void FailingCatalogStepIsRolledBackWithTheCatalogAndTheOldFolder()
+        // The old folder is found in the catalog under the certified program id or the uncertified "9…" one.
+        [Theory]
+        [InlineData("8000ED15000A0400")]
+        [InlineData("9000ED15000A0400")]
+        public void FailingCatalogStepIsRolledBackWithTheCatalogAndTheOldFolder(string sOldProgramId)
         {
             Directory.Delete(Path.Combine(sLonWorks, "Types", "User"), true);
-            Write(@"oldtypes\E50 Specific.typ", "ProgramId=8000ED15000A0400");
-            string sCatalog = sLonWorks + @"/oldtypes\|E50 Specific.typ=8000ED15000A0400";
+            Write(@"oldtypes\E50 Specific.typ", "ProgramId=" + sOldProgramId);
+            string sCatalog = sLonWorks + @"/oldtypes\|E50 Specific.typ=" + sOldProgramId;
             Write(@"Types\LDRF.CAT", sCatalog);
 
             Exception e = Assert.Throws<Exception>(() => installer.AfterInstall());
@@ -256,7 +259,7 @@ namespace E50Plugin.Tests
 
             Assert.Equal("Addition of the resource file path to the LNS Resource File Catalog failed.", e.Message);
             Assert.Equal(new[] { sCatalog }, Catalog());
-            Assert.Equal("ProgramId=8000ED15000A0400", Read(@"oldtypes\E50 Specific.typ"));
+            Assert.Equal("ProgramId=" + sOldProgramId, Read(@"oldtypes\E50 Specific.typ"));
         }
     }
 }

@@ -170,7 +170,7 @@ namespace InstallHelper
 				// Copy the old E50FX files out of the template directory,
 				// move all the existing files to a backup directory
 				// register the plugin
-				string sLonWorksPath = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\LonWorks","LonWorks Path","");
+				string sLonWorksPath = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\LonWorks","LonWorks Path","") ?? "";
 				TraceAddLine("LonWorks Path found in registry as |"+sLonWorksPath+"|");
 				string sTemplateLocation = sLonWorksPath + sTemplateLocationAddon;
 				string sResourceLocation = sLonWorksPath + sResourceLocationAddon;
@@ -750,7 +750,7 @@ namespace InstallHelper
 		public void TryRestoreOldFiles()
 		{			
 			// Find install locations
-			string sLonWorksPath = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\LonWorks","LonWorks Path","");
+			string sLonWorksPath = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\LonWorks","LonWorks Path","") ?? "";
 			TraceAddLine("LonWorks Path found in registry as |"+sLonWorksPath+"|");
 			string sTemplateLocation = sLonWorksPath + sTemplateLocationAddon;
 			string sTemplateBackupLocation = sTemplateLocation + sBackupFolderName;
@@ -881,6 +881,13 @@ namespace InstallHelper
 						// resource files were registered in before the install.
 						CATRETURNCODE myReturnCode = (CATRETURNCODE)myCatalog.SearchCatalog(nHandle,sProgramId,iResourceFileScope,0,0,out sFullFileName,out primaryKey,out secondaryKey);
 						TraceAddLine("Catalog search for our programid returned code "+myReturnCode.ToString()+" ("+((int)myReturnCode).ToString()+").");
+						if (myReturnCode == CATRETURNCODE.LDRF_ERR_NOT_FOUND)
+						{
+							// the install also looks for the non-certified programid
+							string sUncertifiedProgramId = "9"+sProgramId.Substring(1);
+							myReturnCode = (CATRETURNCODE)myCatalog.SearchCatalog(nHandle,sUncertifiedProgramId,iResourceFileScope,0,0,out sFullFileName,out primaryKey,out secondaryKey);
+							TraceAddLine("Catalog search for uncertified programId "+sUncertifiedProgramId+" returned code "+myReturnCode.ToString()+" ("+((int)myReturnCode).ToString()+").");
+						}
 						
 						if (sFullFileName != null && (int)myReturnCode == (int)CATRETURNCODE.LDRF_ERR_NONE)
 						{								
