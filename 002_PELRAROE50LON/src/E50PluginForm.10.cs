@@ -132,8 +132,8 @@ namespace PELRARO.E50LON
         {
             try
             {
-                // Empty text passes here, so a cleared box stays white. An OverflowException from
-                // the precision check lands in the catch below.
+                // Empty text passes here, so a cleared box stays white. An error while checking
+                // lands in the catch below.
                 if (CheckPropField((TextBox)sender, false))
                 {
                     ((Control)sender).BackColor = Color.White;
@@ -172,15 +172,15 @@ namespace PELRARO.E50LON
                     // rule, so renaming a control changes its limits.
                     if (c.Name.StartsWith("tb_cpPulseCount"))
                     {//need to check for at most zero decimal places
-                        // Whole numbers from 0 to 429496729. The precision check runs before the
-                        // range test, so an input too large for the scaled Int64 throws instead of
-                        // failing.
-                        if (!CheckMaxDecimalPrecision(value, 0, false) || value < 0 || value > 429496729)
+                        // Whole numbers from 0 to 429496729. The range test runs before the
+                        // precision check, so an input too large for the scaled Int64 fails
+                        // instead of throwing.
+                        if (value < 0 || value > 429496729 || !CheckMaxDecimalPrecision(value, 0, false))
                             bValid = false;
                     }
                     else if (c.Name.StartsWith("tb_cpMaxNvSntPerSec"))
                     {//need to check for at most zero decimal places
-                        if (!CheckMaxDecimalPrecision(value, 0, false) || value < 0 || value > 65535)
+                        if (value < 0 || value > 65535 || !CheckMaxDecimalPrecision(value, 0, false))
                             bValid = false;
                     }
                     else if (c.Name.StartsWith("tb_cpAlert") ||
@@ -190,15 +190,15 @@ namespace PELRARO.E50LON
                         // One decimal place, 0 to 6553.4, plus values within 0.5 of 65535, which
                         // DoublesEqual with zero places treats as equal: 65534.5 passes, 6553.5
                         // fails.
-                        if (!CheckMaxDecimalPrecision(value, 1, false) ||
-                            (value < 0 || (value > 6553.4 && !DoublesEqual(value,65535,0))))
+                        if ((value < 0 || (value > 6553.4 && !DoublesEqual(value,65535,0))) ||
+                            !CheckMaxDecimalPrecision(value, 1, false))
                             bValid = false;
                     }
                     else
                     {//need to check for at most 3 decimal places
                         // Up to three decimals, 0 to 6553.5 inclusive: 12.345 passes, 12.3456
                         // fails.
-                        if (!CheckMaxDecimalPrecision(value, 3, false) || value < 0 || value > 6553.5)
+                        if (value < 0 || value > 6553.5 || !CheckMaxDecimalPrecision(value, 3, false))
                             bValid = false;
                     }
                 }
