@@ -344,20 +344,17 @@ namespace PELRARO.E50LON
                 {
                     bool found = false;
                     int count = componentapps.Count;
-                    // This loop reads the collection by index, so it must not go on after an item
-                    // has been removed; the break below ensures that.
-                    for (int i = 1; i <= count; i++)
+                    // This loop reads the collection by index from the end, so a removal only
+                    // shifts the items already read.
+                    for (int i = count; i >= 1; i--)
                     {
                         var ca = (LcaComponentApp)componentapps[i];
-                        // Only the first system-level command whose name holds both "Pelraro" and
-                        // "E50" is removed; the break stops the loop right after the Remove. That
-                        // keeps the loop from indexing into a collection that has just shrunk, but
-                        // any later matching command stays registered.
+                        // Every system-level command whose name holds both "Pelraro" and "E50" is
+                        // removed.
                         if (ca.Name.Contains("Pelraro") && ca.Name.Contains("E50"))
                         {
                             componentapps.Remove(ca.Name);
                             found = true;
-                            break;
                         }
                     }
 
