@@ -690,14 +690,21 @@ namespace PELRARO.E50LON
 		}
 
 		/// <summary>
-		/// Only designer-owned components are released here. The threading timers are released in
-		/// the finalizer instead.
+		/// Designer-owned components and the timers are released here; a disposed form is not
+		/// finalized, so the finalizer releases the timers only of a form never disposed.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				if (logControlTimer != null) logControlTimer.Dispose();
+				if (fadeTimer != null) fadeTimer.Dispose();
+				if (logAbortClearTimer != null) logAbortClearTimer.Dispose();
+				if (logIntervalChangeWaitTimer != null) logIntervalChangeWaitTimer.Dispose();
 			}
 			base.Dispose(disposing);
 		}
