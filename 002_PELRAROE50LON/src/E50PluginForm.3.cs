@@ -454,9 +454,10 @@ namespace PELRARO.E50LON
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // ShowDialog keeps this form blocked until About is closed; a new AboutForm is made
-            // every time.
+            // every time and released once closed.
             theAboutForm = new AboutForm();
             theAboutForm.ShowDialog();
+            theAboutForm.Dispose();
         }// end aboutToolStripMenuItem_Click
 
         /// <summary>
