@@ -488,7 +488,7 @@ namespace PELRARO.E50LON
                                                         // The watchdog is given that time plus 10 seconds so
                                                         // that it does not fire before the delayed request
                                                         // goes out.
-                                                        int iWatchDog = (int)dtLogIntervalChangeWaitEnd.Subtract(DateTime.Now).TotalSeconds * 1000;
+                                                        int iWatchDog = (int)(dtLogIntervalChangeWaitEnd.Subtract(DateTime.Now).TotalSeconds * 1000);
                                                         logIntervalChangeWaitTimer.Change(iWatchDog, -1);
                                                         RefreshLogRequestWatchdog(iWatchDog / 1000 + 10);
                                                     }
