@@ -468,7 +468,11 @@ namespace PELRARO.E50LON
 
             if (sys.MgmtMode == 0)
             {
-                LcaAppDevice currentDevice = theDevice;
+                LcaAppDevice currentDevice;
+                lock (Locker_Device)
+                {
+                    currentDevice = theDevice;
+                }
 
                 if (currentDevice.HasBeenCommissioned == true)
                 {
