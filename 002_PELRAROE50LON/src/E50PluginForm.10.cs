@@ -375,6 +375,9 @@ namespace PELRARO.E50LON
             double dTestValue = System.Math.Abs(value1 - value2);
 
             dTestValue *= iPlaceValue;
+            // A difference too large for Int64 is no match; Convert.ToInt64 would throw on it.
+            if (dTestValue >= Int64.MaxValue)
+                return false;
             Int64 iTestValue = Convert.ToInt64(dTestValue);
 
             if (iTestValue == 0)
