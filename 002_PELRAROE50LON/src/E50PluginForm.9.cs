@@ -467,7 +467,7 @@ namespace PELRARO.E50LON
                     {
                         // The retry is queued with BeginInvoke by the finally block, once it has
                         // cleared bApplyingPropSettings, before the click handler starts again.
-                        retryDelegate = (Del)delegate
+                        retryDelegate = delegate
                         {
                             button_prop_ApplySettings_Click(null, null);
                         };
