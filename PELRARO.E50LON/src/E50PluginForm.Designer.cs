@@ -1060,13 +1060,13 @@ namespace PELRARO.E50LON
             this.button_log_applySettings.Text = "APPLY SETTINGS";
             this.button_log_applySettings.UseVisualStyleBackColor = true;
 
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
+            InitializeSettingsTabs();
+            InitializeStatusEnergyDemandPanels();
+            InitializeInstantaneousPanel();
+            FinishInitializeComponent();
         }
 
-        private void InitializeComponentPart5()
+        private void FinishInitializeComponent()
         {
             this.showDiagnosticsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.hideDiagnosticsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();

@@ -12,7 +12,7 @@ namespace PELRARO.E50LON
     {
         #region Windows Form Designer generated code
 
-        private void InitializeComponentPart4()
+        private void InitializeInstantaneousPanel()
         {
             this.tb_demand_present_reactive.Font = new System.Drawing.Font("Verdana", 8.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.tb_demand_present_reactive.ForeColor = System.Drawing.Color.MidnightBlue;

@@ -2,7 +2,7 @@ namespace PELRARO.E50LON
 {
     internal partial class E50PluginForm : Echelon.LNS.Plugin.PluginFormBase
     {
-		private void InitializeComponentPart2()		{
+		private void InitializeSettingsTabs()		{
 			button_log_applySettings.Click += button_log_applySettings_Click;
 			this.groupBox29.Controls.Add(this.radioButton_logging_enabled);
 			this.groupBox29.Controls.Add(this.radioButton_logging_disabled);

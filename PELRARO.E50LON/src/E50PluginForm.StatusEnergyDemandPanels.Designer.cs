@@ -10,9 +10,7 @@ namespace PELRARO.E50LON {
     internal partial class E50PluginForm: PluginFormBase
         {
 
-        #region InitializeComponentPart3
-        // START: InitializeComponentPart3-AddedMethod -- DO NOT REMOVE
-        private void InitializeComponentPart3()
+        private void InitializeStatusEnergyDemandPanels()
             {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(E50PluginForm));
             //
@@ -1170,10 +1168,6 @@ namespace PELRARO.E50LON {
             //
             this.tb_demand_present_reactive.BackColor = Color.FromArgb(216, 228, 248);
             }
-
-
-        // END: InitializeComponentPart3-AddedMethod -- DO NOT REMOVE
-        #endregion
 
         }
     }
