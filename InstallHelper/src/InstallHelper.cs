@@ -119,7 +119,7 @@ namespace InstallHelper
 			// Append mode keeps the logs of earlier install, rollback and uninstall runs in the
 			// same file.
 			myTraceLog = new FileStream(myLogFilePath,FileMode.Append);
-			myListener = new TextWriterTraceListener((Stream)myTraceLog);			
+			myListener = new TextWriterTraceListener(myTraceLog);			
 		}
 
 		private void TraceClose()
@@ -386,7 +386,7 @@ namespace InstallHelper
 						// ends in LDRF_ERR_NONE and gives back a file name leads on to the
 						// old-folder handling, and any other result goes straight on to adding the
 						// new directory.
-						if (sFullFileName != null && (int)myReturnCode == (int)CATRETURNCODE.LDRF_ERR_NONE)
+						if (sFullFileName != null && myReturnCode == CATRETURNCODE.LDRF_ERR_NONE)
 						{
 							// File names found. Pull off the filename and move the path up a level to the Types folder
 							string sOldResourceFilePath = sFullFileName.Remove((sFullFileName.LastIndexOf('\\')+1));
@@ -506,7 +506,7 @@ namespace InstallHelper
 						myReturnCode = (CATRETURNCODE)myCatalog.CatalogAddDir(nHandle,sNewResourceDirectory);
 						// LDRF_ERR_DUPLICATE means the directory is already in the catalog, which
 						// is the state wanted, so it counts as success.
-						if ((int)myReturnCode == (int)CATRETURNCODE.LDRF_ERR_NONE || myReturnCode == CATRETURNCODE.LDRF_ERR_DUPLICATE)
+						if (myReturnCode == CATRETURNCODE.LDRF_ERR_NONE || myReturnCode == CATRETURNCODE.LDRF_ERR_DUPLICATE)
 						{
 							TraceAddLine("Done (returnCode = "+myReturnCode.ToString()+")");
 						}
@@ -889,7 +889,7 @@ namespace InstallHelper
 							TraceAddLine("Catalog search for uncertified programId "+sUncertifiedProgramId+" returned code "+myReturnCode.ToString()+" ("+((int)myReturnCode).ToString()+").");
 						}
 						
-						if (sFullFileName != null && (int)myReturnCode == (int)CATRETURNCODE.LDRF_ERR_NONE)
+						if (sFullFileName != null && myReturnCode == CATRETURNCODE.LDRF_ERR_NONE)
 						{								
 							// File names found. Pull off the filename and move the path up a level to the Types folder
 							this.sOldResourceFilePath = sFullFileName.Remove((sFullFileName.LastIndexOf('\\')+1));

@@ -241,28 +241,28 @@ namespace PELRARO.E50LON
             foreach (Control c in colpan_prop_heartbeat.Controls)
             {
                 //Heart Beat Table
-                if (c.Name.Contains((string)"tb_cp"))
+                if (c.Name.Contains("tb_cp"))
                 {
-                    propControlHash.Add((object)c.Name, (object)c);
+                    propControlHash.Add(c.Name, c);
                 }
             }
 
             foreach (Control c in colpan_prop_throttle.Controls)
             {
                 //Throttle Table
-                if (c.Name.Contains((string)"tb_cp") ||
-                    c.Name.Contains((string)"cb_cp"))
+                if (c.Name.Contains("tb_cp") ||
+                    c.Name.Contains("cb_cp"))
                 {
-                    propControlHash.Add((object)c.Name, (object)c);
+                    propControlHash.Add(c.Name, c);
                 }
             }
 
             foreach (Control c in colpan_prop_other.Controls)
             {
                 //Default Values
-                if (c.Name.Contains((string)"tb_cp"))
+                if (c.Name.Contains("tb_cp"))
                 {
-                    propControlHash.Add((object)c.Name, (object)c);
+                    propControlHash.Add(c.Name, c);
                 }
             }
         }
@@ -271,7 +271,7 @@ namespace PELRARO.E50LON
         {
             // Null when the name is absent. propControlHash is null until CreateControlHashTables
             // has run.
-            return propControlHash[(object)name] as Control;
+            return propControlHash[name] as Control;
         }
 
         private bool IsControlInPropHash(String name)
