@@ -109,8 +109,8 @@ namespace InstallHelper
 
 		private void TraceOpen()
 		{
-			string myDocumentsFolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
-			string myDirectoryPath = myDocumentsFolderPath + "\\Pelraro Industries\\Pelraro E50 LNS Plugin";
+			string myLocalAppDataPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
+			string myDirectoryPath = myLocalAppDataPath + "\\Pelraro Industries\\Pelraro E50 LNS Plugin";
 			if (!Directory.Exists(myDirectoryPath))
 			{
 				Directory.CreateDirectory(myDirectoryPath);

@@ -1079,7 +1079,7 @@ namespace PELRARO.E50LON
             this.showDiagnosticsToolStripMenuItem.Name = "showDiagnosticsToolStripMenuItem";
             this.showDiagnosticsToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
             this.showDiagnosticsToolStripMenuItem.Text = "Show Diagnostics Console";
-            this.showDiagnosticsToolStripMenuItem.Click += new System.EventHandler(this.showDiagnosticsToolStripMenuItem_Click_1);
+            this.showDiagnosticsToolStripMenuItem.Click += new System.EventHandler(this.showDiagnosticsToolStripMenuItem_Click);
             // 
             // hideDiagnosticsToolStripMenuItem
             // 

@@ -231,8 +231,8 @@ namespace PELRARO.E50LON
                 TraceVerbose("Received a COMException when trying to get UCPTlogConfig. Details: " + ee.ToString(), true);
                 // narrow down the exception causes for determination of the error
                 string sErrorMessage = "";
-                string sLogFileInstructionFilePath = "";
-                bool bOpenLogFile = false;
+                string sInstructionFilePath = "";
+                bool bOpenInstructionFile = false;
                 // Only the user-type-not-found error, raised from the collection/field lookups,
                 // leads to the catalog check. Any other COM error falls through to the generic
                 // message below.
@@ -313,11 +313,11 @@ namespace PELRARO.E50LON
                                         // exits right after the message box. The message itself
                                         // says so.
                                         Clipboard.SetText(sErrorMessage);
-                                        bOpenLogFile = false;
+                                        bOpenInstructionFile = false;
                                     }
                                     else
                                     {
-                                        // resource files haven't been installed at all, so open the log file
+                                        // resource files haven't been installed at all, so open the instruction file
                                         sErrorMessage = "The Pelraro Resource File Set has not been added to the LNS Resource File Catalog. " + Environment.NewLine +
                                             "Please add the resource files to the catalog before importing the E50 device template and running the plugin." + Environment.NewLine + Environment.NewLine +
                                             "After clicking OK a document will open with instructions to properly install the Pelraro Resource File Set.";
@@ -325,11 +325,11 @@ namespace PELRARO.E50LON
                                         string sPath_Install = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Pelraro Industries\Pelraro E50 LNS Plugin", "InstallPath", null);
                                         if (sPath_Install != null)
                                         {
-                                            bOpenLogFile = true;
+                                            bOpenInstructionFile = true;
                                             // The install path is joined with no separator, so the
                                             // registry value must end with a backslash. If
                                             // InstallPath is missing, no document is opened.
-                                            sLogFileInstructionFilePath = sPath_Install + "Resource File Installation.rtf";
+                                            sInstructionFilePath = sPath_Install + "Resource File Installation.rtf";
                                         }
                                     }
                                 }
@@ -347,7 +347,7 @@ namespace PELRARO.E50LON
                             {
                                 sErrorMessage = "The Pelraro Resource File Set has not been properly applied to the E50 Device Template. " + Environment.NewLine +
                                     "Tried to open the LNS Resource File Catalog to determine the root cause of the issue but the path to the LNS Resource File Catalog could not be determined from the windows registry.";
-                                bOpenLogFile = false;
+                                bOpenInstructionFile = false;
                             }
                         } // try to open the catalog
                         catch (IOException)
@@ -355,7 +355,7 @@ namespace PELRARO.E50LON
                             // catalog is already opened by different program
                             sErrorMessage = "The Pelraro Resource File Set has not been properly applied to the E50 Device Template. " + Environment.NewLine +
                                     "Tried to open the LNS Resource File Catalog to determine the root cause of the issue but the catalog could not be accessed. Please close all LonWorks programs other than LonMaker and try again.";
-                            bOpenLogFile = false;
+                            bOpenInstructionFile = false;
                         }
                     }
                 }
@@ -370,10 +370,10 @@ namespace PELRARO.E50LON
                 // while it is shown.
                 evQuit.Set();
                 MessageBox.Show(this, sErrorMessage, "CANNOT RUN PLUGIN", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (bOpenLogFile)
+                if (bOpenInstructionFile)
                 {
-                    TraceInformation("Starting instruction file at |" + sLogFileInstructionFilePath + "|", true);
-                    Process.Start(sLogFileInstructionFilePath);
+                    TraceInformation("Starting instruction file at |" + sInstructionFilePath + "|", true);
+                    Process.Start(sInstructionFilePath);
                 }
                 // The process is always ended after this failure. ResetPlugin never returns
                 // normally once the probe has failed.
@@ -647,15 +647,15 @@ namespace PELRARO.E50LON
                     prop = (LcaConfigProperty)props["SCPTserialNumber"];
                     dp = (LcaDataPoint)prop.GetDataPoint(0, 1);
                     string serialNum = (string)dp.FormattedValue;
-                    int num = 0;
+                    int iSerialNumber = 0;
                     // A serial that doesn't parse, or parses to zero or less, is shown as is. A
                     // positive one gets its hex form added. For example, "1234" becomes "1234 (4D2
                     // HEX)".
-                    Int32.TryParse(serialNum, out num);
-                    if (num > 0)
+                    Int32.TryParse(serialNum, out iSerialNumber);
+                    if (iSerialNumber > 0)
                     {
                         // display in decimal and hex format
-                        serialNum = serialNum + " (" + num.ToString("X") + " HEX)";
+                        serialNum = serialNum + " (" + iSerialNumber.ToString("X") + " HEX)";
                     }
                     // display all this data
                     Invoke(new Del(delegate { this.tb_serialNumber.Text = serialNum; }));
@@ -702,8 +702,8 @@ namespace PELRARO.E50LON
                 sFirmwareVersion = sFirmwareVersion.Substring(sFirmwareVersion.IndexOf("OS") + 2);
                 // 7 is the length of "Gateway". The rest of the string after it becomes the
                 // gateway part.
-                string sUCPTmodelRevisionString = sRaw.Substring(sRaw.IndexOf("Gateway") + 7);
-                sRet = String.Format("RS {0}, OS {1}, Gateway {2}",sReleaseDate,sFirmwareVersion,sUCPTmodelRevisionString);
+                string sGatewayRevision = sRaw.Substring(sRaw.IndexOf("Gateway") + 7);
+                sRet = String.Format("RS {0}, OS {1}, Gateway {2}",sReleaseDate,sFirmwareVersion,sGatewayRevision);
             }
             else
             {

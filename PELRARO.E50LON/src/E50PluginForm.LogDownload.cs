@@ -23,8 +23,8 @@ namespace PELRARO.E50LON
 					TraceVerbose("Trying to start log download.", true);
 					// A status of 4 is the only value that allows a download; 0, -2 and -1 get
 					// their own messages below, and any other value is reported as not online.
-					int i = IsDeviceResponsive();
-					if (i == 4)
+					int iDeviceStatus = IsDeviceResponsive();
+					if (iDeviceStatus == 4)
 					{
 						// If the previous cancel or error has not finished cleaning up, this event
 						// is not yet signalled and a new download is refused. Waiting with a zero
@@ -135,26 +135,26 @@ namespace PELRARO.E50LON
 					}
 					else
 					{
-						string text2;
-						if (i == 0)
+						string sStatus;
+						if (iDeviceStatus == 0)
                         {
-							text2 = "Device Not Responsive. Cannot Download Log.";
+							sStatus = "Device Not Responsive. Cannot Download Log.";
 						}
-						else if (i == -2)
+						else if (iDeviceStatus == -2)
                         {
-							text2 = "Device Has Not Been Commissioned. Cannot Download Log.";
+							sStatus = "Device Has Not Been Commissioned. Cannot Download Log.";
 						}
-						else if (i == -1)
+						else if (iDeviceStatus == -1)
                         {
-							text2 = "Management Mode is 'Defer Config Updates' (OffNet). Cannot Download Log.";
+							sStatus = "Management Mode is 'Defer Config Updates' (OffNet). Cannot Download Log.";
 						}
 						else
                         {
-							text2 = "Device is not online. Cannot Download Log.";
+							sStatus = "Device is not online. Cannot Download Log.";
 						}
-						TraceInformation("Tried to download log, but " + text2, true);
-						SetStatusText1(text2, 10);
-						MessageBox.Show(this, text2, "CANNOT DOWNLOAD", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						TraceInformation("Tried to download log, but " + sStatus, true);
+						SetStatusText1(sStatus, 10);
+						MessageBox.Show(this, sStatus, "CANNOT DOWNLOAD", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
 				}
 				else
@@ -374,13 +374,13 @@ namespace PELRARO.E50LON
                                                     // A first-record time at or before the start of 2000
                                                     // is counted as an empty slot that the meter has not
                                                     // yet written.
-                                                    DateTime dtEyellow = new DateTime(2000, 1, 1, 0, 0, 0);
+                                                    DateTime dtEmpty = new DateTime(2000, 1, 1, 0, 0, 0);
                                                     for (int i = 0; i < TempLogRecords.Length; i++)
                                                     {
                                                         if (TempLogRecords[i] != null)
                                                         {
                                                             // see if very earliest time is 0.
-                                                            if (TempLogRecords[i].Record1_DateTime.CompareTo(dtEyellow) <= 0)
+                                                            if (TempLogRecords[i].Record1_DateTime.CompareTo(dtEmpty) <= 0)
                                                             {
                                                                 iNumRecordsReturnedEmpty++;
                                                             }
@@ -522,7 +522,7 @@ namespace PELRARO.E50LON
                                                         // go. For example, 1000 remaining registers give 8
                                                         // polls.
                                                         int iLogDLPollsRemaining = (int)Math.Ceiling((logFileSettings.lastRegToGet - iLogRequestStartReg + 1) / 125.0);
-                                                        int iWatchdogInterval;
+                                                        int iSecondsPerPoll;
 
                                                         if (iCpLoggedData > 0)
                                                         {
@@ -531,13 +531,13 @@ namespace PELRARO.E50LON
                                                             // polls give 224 seconds, shown as 3 minutes, 44
                                                             // seconds. A value of 0 or less uses a flat 23
                                                             // seconds.
-                                                            iWatchdogInterval = 10 + iCpLoggedData * 9;
+                                                            iSecondsPerPoll = 10 + iCpLoggedData * 9;
                                                         }
                                                         else
                                                         {
-                                                            iWatchdogInterval = 23;
+                                                            iSecondsPerPoll = 23;
                                                         }
-                                                        int iSecondsRemaining = iWatchdogInterval * iLogDLPollsRemaining;
+                                                        int iSecondsRemaining = iSecondsPerPoll * iLogDLPollsRemaining;
                                                         if (bLogIntervalChangeWait)
                                                         {
                                                             // log download is waiting for interval change, estimate including time remaining until it can occur.
@@ -659,8 +659,8 @@ namespace PELRARO.E50LON
                     }
                     else
                     {
-                        int i = IsDeviceResponsive();
-                        if (i == 4)
+                        int iDeviceStatus = IsDeviceResponsive();
+                        if (iDeviceStatus == 4)
                         {
                             // On a real timeout, nvoLogStatus is read directly. This tells apart a
                             // logging-interval change, which is reported as a controlled failure
@@ -695,8 +695,8 @@ namespace PELRARO.E50LON
                         }
                         else
                         {
-                            TraceError("Device is not responding and online (status is " + i + "). Canceling log download.", true);
-                            MessageBox.Show(this, "Device is not responding (status is " + i + "). Canceling log download.", "LOG DOWNLOAD PROBLEM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            TraceError("Device is not responding and online (status is " + iDeviceStatus + "). Canceling log download.", true);
+                            MessageBox.Show(this, "Device is not responding (status is " + iDeviceStatus + "). Canceling log download.", "LOG DOWNLOAD PROBLEM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             bool bKeepEmptyRecords = false;
                             bool bShrinkArray = false;
                             FinishLogDownload(FINISHTYPE.ERROR, bKeepEmptyRecords, bShrinkArray);

@@ -411,64 +411,62 @@ namespace PELRARO.E50LON
         //if any or all are invalid the fields are highlighted accordingly
         private bool CheckIfAllConfigFieldsReady()
         {
-            bool bRetVal = false;
+            bool bAnyFieldInvalid = false;
 
             // Every check runs with no early exit, so all invalid fields are highlighted at once,
             // not just the first.
             if (!ValidateConfigField((int)CONFIGFIELD.SYSTEMTYPE, true))
             {
                 cb_SystemType.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
             if (!ValidateConfigField((int)CONFIGFIELD.CTPRIMARYAMPS, true))
             {
                 tb_CTPrimaryAmps.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
             if (!ValidateConfigField((int)CONFIGFIELD.CTSECONDARY, true))
             {
                 cb_CTSecondary.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
             if (!ValidateConfigField((int)CONFIGFIELD.PTRATIO, true))
             {
                 tb_PTRatio.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
             if (!ValidateConfigField((int)CONFIGFIELD.SYSTEMVOLTAGE, true))
             {
                 tb_SystemVoltage.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
             if (!ValidateConfigField((int)CONFIGFIELD.PHASELOSSVOLTAGE, true))
             {
                 tb_PhaseLossVoltage.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
             if (!ValidateConfigField((int)CONFIGFIELD.PHASELOSSIMBALANCE, true))
             {
                 tb_PhaseLossImbalance.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
             if (!ValidateConfigField((int)CONFIGFIELD.NUMDEMANDSUBINTERVALS, true))
             {
                 cb_DemandSubinteral_Count.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
             if (!ValidateConfigField((int)CONFIGFIELD.DEMANDSUBINTERVALLENGTH, true))
             {
                 tb_DemandSubinterval_Length.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
             if (!ValidateConfigField((int)CONFIGFIELD.DISPLAYUNITS, true))
             {
                 cb_displayUnits.BackColor = Color.LightCoral;
-                bRetVal = true;
+                bAnyFieldInvalid = true;
             }
 
-            // bRetVal holds "some field failed", so the result is the inverse: true means every
-            // field is ready.
-            if (bRetVal) return false;
+            if (bAnyFieldInvalid) return false;
             else return true;
         }
 
@@ -499,12 +497,12 @@ namespace PELRARO.E50LON
                     return;
                 }
 
-                XmlSerializer xmlFile = new XmlSerializer(typeof(LonConfigStruct));
+                XmlSerializer xmlSerializer = new XmlSerializer(typeof(LonConfigStruct));
                 StringReader TemplateFileReader = new StringReader(File.ReadAllText(sFolderAndFileName));
                 LonConfigStruct lcsFileContents = new LonConfigStruct();
                 //The following .Deserialize can give a "Inner Exception" error if the XML file chosen does not match the fields present in LonConfigStruct
                 //But it seems there is no way to catch the inner exception. Catching invalid operation exception for other structure mismatches
-                try{ lcsFileContents = (LonConfigStruct)xmlFile.Deserialize(XmlReader.Create(TemplateFileReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }));}
+                try{ lcsFileContents = (LonConfigStruct)xmlSerializer.Deserialize(XmlReader.Create(TemplateFileReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }));}
                 catch (InvalidOperationException ioe)
                 {
                     MessageBox.Show(this, "The structure of the source .xml file does not match the fields in Meter Setup." + System.Environment.NewLine + "Please choose a compatible .xml file.", "LOAD FROM TEMPLATE FAILED", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -603,10 +601,10 @@ namespace PELRARO.E50LON
                     lcsTemp.DisplayUnits_fieldIndex = cb_displayUnits.SelectedIndex;
 
                     //Save Config to a file
-                    XmlSerializer xmlFile = new XmlSerializer(typeof(LonConfigStruct));
+                    XmlSerializer xmlSerializer = new XmlSerializer(typeof(LonConfigStruct));
                     // Opening the file replaces any existing content at the chosen path.
                     StreamWriter xmlWriter = new StreamWriter(sFolderAndFileName);
-                    xmlFile.Serialize(xmlWriter, lcsTemp);
+                    xmlSerializer.Serialize(xmlWriter, lcsTemp);
                     xmlWriter.Close();
 
                     TraceVerbose("Configuration saved to XML file", true);
@@ -665,14 +663,14 @@ namespace PELRARO.E50LON
             LcaConfigProperty confProp;
             LcaDataPoint dataPoint;
             LcaAppDevice dev;
-            LcaInterface intObject;
+            LcaInterface theLcaInterface;
             LcaLonMarkObjects lmObjColl;
             LcaLonMarkObject lmObj;
 
             //Declare Delegates for Device Failed Connection Dialog
             int iDeviceResponsiveStatus;
             DialogResult dlr, dlr2;
-            Del FailedToTestDeviceCommunicationDelegate = null;
+            Del retryDelegate = null;
 
             try
             {
@@ -708,9 +706,9 @@ namespace PELRARO.E50LON
                     {
                         dev = theDevice;
                     }
-                    intObject = (LcaInterface)dev.Interface;
+                    theLcaInterface = (LcaInterface)dev.Interface;
 
-                    lmObjColl = intObject.LonMarkObjects;
+                    lmObjColl = theLcaInterface.LonMarkObjects;
 
                     // The LonMark object and property names must match the device's interface
                     // exactly; an unknown name surfaces as an exception from the collection.
@@ -973,11 +971,11 @@ namespace PELRARO.E50LON
                     dlr2 = InvokeMessageBox("Failed to load curent Configuration Settings. Could not communicated with the device.", "UNSUCCESSFUL SETTING LOAD", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                     if (dlr2 == DialogResult.Retry)
                     {
-                        if (FailedToTestDeviceCommunicationDelegate == null)
+                        if (retryDelegate == null)
                         {
                             // The retry goes back through the click handler, so the busy flags are
                             // checked again.
-                            FailedToTestDeviceCommunicationDelegate = delegate()
+                            retryDelegate = delegate()
                             {
                                 button_Config_getSettings_Click(null, null);
                             };
@@ -1004,8 +1002,8 @@ namespace PELRARO.E50LON
             {
                 //Release the Activate button so it can be processed again.
                 bGettingCurrentConfig = false;
-                if (FailedToTestDeviceCommunicationDelegate != null)
-                    this.BeginInvoke(FailedToTestDeviceCommunicationDelegate);
+                if (retryDelegate != null)
+                    this.BeginInvoke(retryDelegate);
             }                     
         }
     }

@@ -338,7 +338,7 @@ namespace PELRARO.E50LON
             // True when the external current sensor is chosen; the CT secondary property is then
             // neither written nor verified.
             bool bCT_Secondary_0 = false;
-            Del d2 = null;
+            Del retryDelegate = null;
 
             try
             {
@@ -749,7 +749,7 @@ namespace PELRARO.E50LON
                     if (newDialogResult == DialogResult.Retry)
                     {
                         //resubmit for retry
-                        d2 = delegate()
+                        retryDelegate = delegate()
                         {
                             button_Config_ApplyChanges_Click(null, null);
                         };
@@ -783,8 +783,8 @@ namespace PELRARO.E50LON
                 // Cleared on every exit path, including exceptions and the retry return, so a
                 // failed send never leaves the apply button permanently ignored.
                 bSendingConfigToDevice = false;
-                if (d2 != null)
-                    BeginInvoke(d2);
+                if (retryDelegate != null)
+                    BeginInvoke(retryDelegate);
             }
         }
 

@@ -482,13 +482,13 @@ namespace PELRARO.E50LON
         /// </summary>
         /// <param name="sender">Show Diagnostics Console Menu Item</param>
         /// <param name="e">Click event of the menu item</param>
-        private void showDiagnosticsToolStripMenuItem_Click_1(object sender, EventArgs e)
+        private void showDiagnosticsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (!tabControl_Main.TabPages.Contains(tab_Diagnostics))
             {
                 tabControl_Main.TabPages.Add(tab_Diagnostics);
             }
-        }// end showDiagnosticsToolStripMenuItem_Click_1
+        }// end showDiagnosticsToolStripMenuItem_Click
 
         /// <summary>
         /// Toggles the Log tab: removes it from the plugin tab control if it is shown,
@@ -553,8 +553,8 @@ namespace PELRARO.E50LON
         {
             // The argument must be a boxed TimerInfoStruct; any other type throws
             // InvalidCastException on the pool thread.
-            TimerInfoStruct local = (TimerInfoStruct)ob;
-            RestartPollingTimer(local.iPeriod, local.iDueTime);
+            TimerInfoStruct tis = (TimerInfoStruct)ob;
+            RestartPollingTimer(tis.iPeriod, tis.iDueTime);
         }// end timerRestart
 
         /// <summary>

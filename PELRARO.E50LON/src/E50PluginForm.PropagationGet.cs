@@ -227,7 +227,7 @@ namespace PELRARO.E50LON
         /// </summary>
         private void GetCurrentPropSettings(object StateInfo)
         {
-            Del EndDowndelegate = null;
+            Del retryDelegate = null;
             try
             {
                 TraceVerbose("User requesting to get propagation settings.", true);
@@ -249,13 +249,12 @@ namespace PELRARO.E50LON
                     double DevMaxNvSntPerSec = 0.0;
 
                     // First, find out if device is up.
-                    int TheDevIsResponding = 0;
-                    TheDevIsResponding = IsDeviceResponsive();
+                    int deviceActivityMode = IsDeviceResponsive();
 
                     bool TheDevIsUp;
                     // Only these two responsiveness codes count as the device being up. Any other
                     // result reads from the database alone and leaves every Dev value at 0.0.
-                    if ((TheDevIsResponding == 4) || (TheDevIsResponding == 12))
+                    if ((deviceActivityMode == 4) || (deviceActivityMode == 12))
                     {
                         TheDevIsUp = true;
                         InvokeSetStatusText1("Getting Propagation Settings From The Device and Database...", 10);
@@ -279,8 +278,8 @@ namespace PELRARO.E50LON
                     LcaLonMarkObjects TheLonMarkObject = theLonIF.LonMarkObjects;
                     // Config properties are looked up by name. If a name is missing on this
                     // device, the indexer throws, which ends the whole read.
-                    LcaLonMarkObject ETDmeter = TheLonMarkObject["Meter"];
-                    LcaConfigProperties TheConfigProps = ETDmeter.ConfigProperties;
+                    LcaLonMarkObject theMeter = TheLonMarkObject["Meter"];
+                    LcaConfigProperties TheConfigProps = theMeter.ConfigProperties;
 
 
                     LcaNetworkVariables TheNetVariables = theLonIF.NetworkVariables;
@@ -412,7 +411,7 @@ namespace PELRARO.E50LON
                     }
 
                     // ix. Meter object update limit
-                    TheConfigProps = ETDmeter.ConfigProperties;
+                    TheConfigProps = theMeter.ConfigProperties;
                     TheConfigProp = TheConfigProps["UCPTnvUpdtLimit"];
                     TheDataPoint = TheConfigProp.GetDataPoint(0, 2);
                     tmpConfigValueAsString = TheDataPoint.FormattedValue;
@@ -606,8 +605,8 @@ namespace PELRARO.E50LON
                         // block once the flag is cleared, and goes back through the click
                         // handler. The handler runs its busy-flag checks again before it queues a
                         // new read.
-                        if(EndDowndelegate==null)
-                            EndDowndelegate =() => { button_prop_getSettings_Click(null, null); };
+                        if(retryDelegate==null)
+                            retryDelegate =() => { button_prop_getSettings_Click(null, null); };
                     }
                 }
                 else
@@ -631,8 +630,8 @@ namespace PELRARO.E50LON
                 // is not yet started. Without this, later get requests would be ignored as
                 // duplicates forever.
                 bGettingPropSettings = false;
-                if (EndDowndelegate != null)
-                    BeginInvoke(EndDowndelegate);
+                if (retryDelegate != null)
+                    BeginInvoke(retryDelegate);
             }
         }
 

@@ -69,8 +69,8 @@ namespace PELRARO.E50LON
             FrameworkTrace = new TraceSource("LnsPluginFramework");
 
             //Validate traceLocation exists
-            String myDoc = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            String traceLocation = myDoc + "\\Pelraro Industries\\Pelraro E50 LNS Plugin";
+            String localAppData = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            String traceLocation = localAppData + "\\Pelraro Industries\\Pelraro E50 LNS Plugin";
             // The folder must exist before the file listeners write. CreateDirectory also builds
             // missing parent folders.
             if(!System.IO.Directory.Exists(traceLocation))
@@ -153,8 +153,8 @@ namespace PELRARO.E50LON
 
             // Must match traceLocation in Main, since the message points the user there for both
             // log files.
-            String myDoc = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            String logsPath = myDoc + "\\Pelraro Industries\\Pelraro E50 LNS Plugin";
+            String localAppData = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            String logsPath = localAppData + "\\Pelraro Industries\\Pelraro E50 LNS Plugin";
 
             MessageBox.Show("Bummer. An unhandled Exception ocurred and the application must close: " + exp.Message + Environment.NewLine +
                 "Exception Details have been logged in the Trace.log and Error.log files located in " + logsPath + "." + Environment.NewLine + Environment.NewLine +
