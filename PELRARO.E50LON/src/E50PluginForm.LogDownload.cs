@@ -165,10 +165,10 @@ namespace PELRARO.E50LON
 					// made to fire in 10 ms, so cleanup runs on the timer thread under
 					// Locker_LogCancel and does not race with packet handling.
 					this.evAbortLogDownload.Set();
-					this.logControlTimer.Change(10, -1);
+					this.logControlTimer.Change(10, Timeout.Infinite);
 					// The interval-change wait timer is stopped so that it cannot send a fresh
 					// request after the abort.
-					this.logIntervalChangeWaitTimer.Change(-1, -1);
+					this.logIntervalChangeWaitTimer.Change(Timeout.Infinite, Timeout.Infinite);
 				}
 			}
 			catch (System.Runtime.InteropServices.COMException ex)
@@ -223,8 +223,8 @@ namespace PELRARO.E50LON
                                     TraceInformation("Received update to nvoLogStatus with bit4 set. Assuming that it is due to the demand subinterval being changed on the last interval. Canceling download.", true);
                                     // Both timers are stopped first, so the watchdog cannot also
                                     // finish the same download.
-                                    this.logControlTimer.Change(-1, -1);
-                                    this.logIntervalChangeWaitTimer.Change(-1, -1);
+                                    this.logControlTimer.Change(Timeout.Infinite, Timeout.Infinite);
+                                    this.logIntervalChangeWaitTimer.Change(Timeout.Infinite, Timeout.Infinite);
                                     System.Windows.Forms.MessageBox.Show(this, "Log download cannot be completed due to the demand subinterval (logging interval) being changed on the last interval. Please restart the download once the first subinterval has been completed.", "LOG DOWNLOAD STATUS", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     bool bKeepEmptyRecords = true;
                                     bool bShrinkArray = true;
@@ -489,7 +489,7 @@ namespace PELRARO.E50LON
                                                         // that it does not fire before the delayed request
                                                         // goes out.
                                                         int iWatchDog = (int)(dtLogIntervalChangeWaitEnd.Subtract(DateTime.Now).TotalSeconds * 1000);
-                                                        logIntervalChangeWaitTimer.Change(iWatchDog, -1);
+                                                        logIntervalChangeWaitTimer.Change(iWatchDog, Timeout.Infinite);
                                                         RefreshLogRequestWatchdog(iWatchDog / 1000 + 10);
                                                     }
                                                     else
@@ -587,7 +587,7 @@ namespace PELRARO.E50LON
         {
             // The timer is stopped and the wait flag cleared first, so a later chunk completion
             // sends its request directly instead of waiting again.
-            logIntervalChangeWaitTimer.Change(-1, -1);
+            logIntervalChangeWaitTimer.Change(Timeout.Infinite, Timeout.Infinite);
             bLogIntervalChangeWait = false;
             TraceInformation("RequestLogDataAfterIntervalChangeWait Sending Update to nviLogRequestLen (" + iNumRecordsRequested + ").", true);
             ILcaDataPoint dpLogRequestLen = (LcaDataPoint)mp_nviLogRequestLen.DataPoint;
@@ -618,7 +618,7 @@ namespace PELRARO.E50LON
             {
                 iSetWatchDog = 1000 * iSeconds;
             }
-            logControlTimer.Change(iSetWatchDog, -1);
+            logControlTimer.Change(iSetWatchDog, Timeout.Infinite);
             TraceVerbose("Log Watchdog refreshed to " + iSetWatchDog + " milliseconds.", true);
         
         }
@@ -632,8 +632,8 @@ namespace PELRARO.E50LON
             {
                 // Both timers are stopped first so that neither fires again while this cleanup
                 // runs.
-                logControlTimer.Change(-1, -1);
-                logIntervalChangeWaitTimer.Change(-1, -1);
+                logControlTimer.Change(Timeout.Infinite, Timeout.Infinite);
+                logIntervalChangeWaitTimer.Change(Timeout.Infinite, Timeout.Infinite);
 
                 if (b_GettingLog)
                 {
@@ -856,8 +856,8 @@ namespace PELRARO.E50LON
                     return;
                 }
                 TraceInformation("Finishing log download (" + finishType + "), " + iTotalLogRecordsReceived + " records received.", true);
-                logControlTimer.Change(-1, -1);
-                logIntervalChangeWaitTimer.Change(-1, -1);
+                logControlTimer.Change(Timeout.Infinite, Timeout.Infinite);
+                logIntervalChangeWaitTimer.Change(Timeout.Infinite, Timeout.Infinite);
                 b_GettingLog = false;
 
                 string sResult;
@@ -979,7 +979,7 @@ namespace PELRARO.E50LON
                 if (finishType != FINISHTYPE.SUCCESS)
                 {
                     evLogAbortCleared.Reset();
-                    logAbortClearTimer.Change((10 + iCpLoggedData * 13) * 1000, -1);
+                    logAbortClearTimer.Change((10 + iCpLoggedData * 13) * 1000, Timeout.Infinite);
                 }
 
                 if (!evQuit.WaitOne(0))
@@ -1014,7 +1014,7 @@ namespace PELRARO.E50LON
         /// </summary>
         private void ClearLogForRestart(object ob)
         {
-            logAbortClearTimer.Change(-1, -1);
+            logAbortClearTimer.Change(Timeout.Infinite, Timeout.Infinite);
             TraceInformation("Log download abort cleared.", true);
             evLogAbortCleared.Set();
         }

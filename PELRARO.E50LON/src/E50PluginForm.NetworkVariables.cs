@@ -136,34 +136,34 @@ namespace PELRARO.E50LON
             // First Hide/Close/Remove the currently displayed panel.
             switch (this.iNVPanelShown)
             {
-                case 1:        // Demand panel is shown
+                case (int)PANEL.DEMAND:        // Demand panel is shown
                     this.panel_Demand.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Demand);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Instantaneous);
                     this.panel_Instantaneous.Dock = DockStyle.Fill;
                     this.panel_Instantaneous.Visible = true;
                     break;
-                case 2:        // Energy panel is shown
+                case (int)PANEL.ENERGY:        // Energy panel is shown
                     this.panel_Energy.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Energy);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Instantaneous);
                     this.panel_Instantaneous.Dock = DockStyle.Fill;
                     this.panel_Instantaneous.Visible = true;
                     break;
-                case 3:        // Status panel is shown
+                case (int)PANEL.STATUS:        // Status panel is shown
                     this.panel_Status.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Status);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Instantaneous);
                     this.panel_Instantaneous.Dock = DockStyle.Fill;
                     this.panel_Instantaneous.Visible = true;
                     break;
-                case 0:        // Instantaneous panel is already shown, just make sure the buttons are correct
+                case (int)PANEL.INSTANTANEOUS:        // Instantaneous panel is already shown, just make sure the buttons are correct
                     break;
             }
 
             // The state and the button colours are set even when the panel was already shown, so
             // the darker colour always marks the selected button.
-            this.iNVPanelShown = 0;
+            this.iNVPanelShown = (int)PANEL.INSTANTANEOUS;
             button_Demand.BackColor = Color.FromArgb(122, 150, 223);
             button_Energy.BackColor = Color.FromArgb(122, 150, 223);
             button_Instantaneous.BackColor = Color.FromArgb(48, 72, 137);
@@ -181,21 +181,21 @@ namespace PELRARO.E50LON
             // First Hide/Close/Remove the currently displayed panel.
             switch (this.iNVPanelShown)
             {
-                case 0:        // Instantaneous panel is shown
+                case (int)PANEL.INSTANTANEOUS:        // Instantaneous panel is shown
                     this.panel_Instantaneous.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Instantaneous);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Demand);
                     this.panel_Demand.Dock = DockStyle.Fill;
                     this.panel_Demand.Visible = true;
                     break;
-                case 2:        // Energy panel is shown
+                case (int)PANEL.ENERGY:        // Energy panel is shown
                     this.panel_Energy.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Energy);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Demand);
                     this.panel_Demand.Dock = DockStyle.Fill;
                     this.panel_Demand.Visible = true;
                     break;
-                case 3:        // Status panel is shown
+                case (int)PANEL.STATUS:        // Status panel is shown
                     this.panel_Status.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Status);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Demand);
@@ -204,7 +204,7 @@ namespace PELRARO.E50LON
                     break;
             }
 
-            this.iNVPanelShown = 1;
+            this.iNVPanelShown = (int)PANEL.DEMAND;
             button_Demand.BackColor = Color.FromArgb(48, 72, 137);
             button_Energy.BackColor = Color.FromArgb(122, 150, 223);
             button_Instantaneous.BackColor = Color.FromArgb(122, 150, 223);
@@ -220,21 +220,21 @@ namespace PELRARO.E50LON
             // First Hide/Close/Remove the currently displayed panel.
             switch (this.iNVPanelShown)
             {
-                case 0:        // Instantaneous panel is shown
+                case (int)PANEL.INSTANTANEOUS:        // Instantaneous panel is shown
                     this.panel_Instantaneous.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Instantaneous);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Energy);
                     this.panel_Energy.Dock = DockStyle.Fill;
                     this.panel_Energy.Visible = true;
                     break;
-                case 1:        // Demand panel is shown
+                case (int)PANEL.DEMAND:        // Demand panel is shown
                     this.panel_Demand.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Demand);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Energy);
                     this.panel_Energy.Dock = DockStyle.Fill;
                     this.panel_Energy.Visible = true;
                     break;
-                case 3:        // Status panel is shown
+                case (int)PANEL.STATUS:        // Status panel is shown
                     this.panel_Status.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Status);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Energy);
@@ -243,7 +243,7 @@ namespace PELRARO.E50LON
                     break;
             }
 
-            this.iNVPanelShown = 2;
+            this.iNVPanelShown = (int)PANEL.ENERGY;
             button_Demand.BackColor = Color.FromArgb(122, 150, 223);
             button_Energy.BackColor = Color.FromArgb(48, 72, 137);
             button_Instantaneous.BackColor = Color.FromArgb(122, 150, 223);
@@ -259,32 +259,32 @@ namespace PELRARO.E50LON
             // First Hide/Close/Remove the currently displayed panel.
             switch (this.iNVPanelShown)
             {
-                case 0:        // Instantaneous panel is shown
+                case (int)PANEL.INSTANTANEOUS:        // Instantaneous panel is shown
                     this.panel_Instantaneous.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Instantaneous);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Status);
                     this.panel_Status.Dock = DockStyle.Fill;
                     this.panel_Status.Visible = true;
                     break;
-                case 1:        // Demand panel is shown
+                case (int)PANEL.DEMAND:        // Demand panel is shown
                     this.panel_Demand.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Demand);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Status);
                     this.panel_Status.Dock = DockStyle.Fill;
                     this.panel_Status.Visible = true;
                     break;
-                case 2:        // Energy panel is shown
+                case (int)PANEL.ENERGY:        // Energy panel is shown
                     this.panel_Energy.Visible = false;
                     this.splitContainer_NVs.Panel1.Controls.Add(this.panel_Energy);
                     this.splitContainer_NVs.Panel2.Controls.Add(this.panel_Status);
                     this.panel_Status.Dock = DockStyle.Fill;
                     this.panel_Status.Visible = true;
                     break;
-                case 3:        // Status panel is already shown, just make sure the buttons are correct
+                case (int)PANEL.STATUS:        // Status panel is already shown, just make sure the buttons are correct
                     break;
             }
 
-            this.iNVPanelShown = 3;
+            this.iNVPanelShown = (int)PANEL.STATUS;
             button_Demand.BackColor = Color.FromArgb(122, 150, 223);
             button_Energy.BackColor = Color.FromArgb(122, 150, 223);
             button_Instantaneous.BackColor = Color.FromArgb(122, 150, 223);

@@ -229,7 +229,7 @@ namespace PELRARO.E50LON
 		private bool bSendingConfigToDevice;
 		private bool bSendingLogConfigToDevice;
 		private bool bApplyingPropSettings;
-		int iNVPanelShown = 0;
+		int iNVPanelShown = (int)PANEL.INSTANTANEOUS;
 		/// <summary>
 		/// Guarded by Locker_Status wherever it is disposed.
 		/// </summary>

@@ -44,7 +44,7 @@ namespace PELRARO.E50LON
         { 
             new PluginCommand("Pelraro E50 Configure", "Configure Device With The Pelraro E50 Plugin ", EnumCommandIds.Configuration_Dialog, EnumClassIds.Device, false, ComponentAppScope.Device, "80:00:ED:15:00:0A:04:01", "PelraroE50"),
             new PluginCommand("Pelraro E50 Browse", "View and Change Device Values", EnumCommandIds.Custom_Dialog, EnumClassIds.Device, false, ComponentAppScope.Device, "80:00:ED:15:00:0A:04:01", "PelraroE50"),
-            new PluginCommand("Pelraro E50 Download Log", "Download the device's log to a CSV file", 12562, EnumClassIds.Device, false, ComponentAppScope.Device, "80:00:ED:15:00:0A:04:01", "PelraroE50"),
+            new PluginCommand("Pelraro E50 Download Log", "Download the device's log to a CSV file", EnumCommandIds.Common_ObjectNvEditor, EnumClassIds.Device, false, ComponentAppScope.Device, "80:00:ED:15:00:0A:04:01", "PelraroE50"),
         };
 
         public static PluginInfo PluginInfo

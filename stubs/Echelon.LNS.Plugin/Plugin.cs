@@ -43,12 +43,6 @@ namespace Echelon.LNS.Plugin
             Scope = scope;
         }
 
-        public PluginCommand(string sName, string sDescription, int iCommandId, EnumClassIds classId, bool bMultiSelect,
-            ComponentAppScope scope, string sProgramIdTemplate, string sTemplateName)
-            : this(sName, sDescription, (EnumCommandIds)iCommandId, classId, bMultiSelect, scope, sProgramIdTemplate, sTemplateName)
-        {
-        }
-
         public string Name { get; private set; }
         public string Description { get; private set; }
         public EnumCommandIds CommandId { get; private set; }
