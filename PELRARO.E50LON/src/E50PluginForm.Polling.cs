@@ -45,12 +45,8 @@ namespace PELRARO.E50LON
             {
                 if (evFullyVisible.WaitOne(0))
                 {
-                    object threadLock;
-
-                    threadLock = Locker_Status; // shorthand
-
                     // here we lock this instance of an object to prevent simultaneous access from different threads while acquiring lock...
-                    lock (threadLock)
+                    lock (Locker_Status)
                     {
                         // BeginInvoke does not wait on the UI thread while Locker_Status is held: the UI
                         // thread takes that lock itself in SetStatusText1, and the two would deadlock.
@@ -87,12 +83,8 @@ namespace PELRARO.E50LON
             {
                 if (evFullyVisible.WaitOne(0))
                 {
-                    object threadLock;
-
-                    threadLock = Locker_Status; // shorthand
-                    
                     // here we lock this instance of an object to prevent simultaneous access from different threads while acquiring lock...
-                    lock (threadLock)
+                    lock (Locker_Status)
                     {
                         // Runs as the callback of the status clear timer, on a pool thread, so the
                         // control is only reached through BeginInvoke, which does not wait on the UI
@@ -170,17 +162,13 @@ namespace PELRARO.E50LON
             {
                 if (evFullyVisible.WaitOne(0))
                 {
-                    object threadLock;
-
-                    threadLock = Locker_Status; // shorthand
-
                     // The lock is taken on the UI thread when the queued delegate runs, not by the
                     // caller, so the timer change below can run before the text shows.
                     BeginInvoke(new Del(delegate
                     {
                         // here we lock this instance of an object to prevent simultaneous access from 
                         // different threads while acquiring lock...
-                        lock (threadLock)
+                        lock (Locker_Status)
                         {
                             statusstrip_text1.Text = text;
                         }
@@ -213,12 +201,8 @@ namespace PELRARO.E50LON
         /// <param name="secondsDelay">number of seconds after which the left status text is cleared.</param>
         private void DelayedClearStatusText1(int secondsDelay)
         {
-            object threadLock;
-
-            threadLock = Locker_Status; // shorthand
-
             // here we lock this instance of an object to prevent simultaneous access from different threads while acquiring lock...
-            lock (threadLock)
+            lock (Locker_Status)
             {
                 // The lock is taken before the quit and visible checks, which is the opposite of
                 // the other helpers; the timer change is still skipped once evQuit is set.

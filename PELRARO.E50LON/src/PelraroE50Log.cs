@@ -49,9 +49,7 @@ namespace PELRARO.E50LON
         {
             TimeSpan ts = new TimeSpan(0, 0, 0, seconds);
             DateTime milleniumDT = new DateTime(2000, 1, 1, 0, 0, 0);
-            DateTime output = new DateTime();
-            output = milleniumDT.Add(ts);
-            return output;
+            return milleniumDT.Add(ts);
         }
     }
 
@@ -202,9 +200,7 @@ namespace PELRARO.E50LON
         private String MakeCell(String content)
         {
             // Content is not quoted. A comma inside the text splits it into extra columns.
-            String output = content + ",";
-
-            return output;
+            return content + ",";
         }
 
         /// <summary>

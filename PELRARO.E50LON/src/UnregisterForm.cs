@@ -32,8 +32,7 @@ namespace PELRARO.E50LON
         //=================================================================================  
         private void button_attempt_Click(object sender, EventArgs e)
         {
-            DialogResult result = new DialogResult();
-            result = System.Windows.Forms.MessageBox.Show("Are You Sure You Want To Unregister?", "Sure about that?", System.Windows.Forms.MessageBoxButtons.YesNoCancel);
+            DialogResult result = System.Windows.Forms.MessageBox.Show("Are You Sure You Want To Unregister?", "Sure about that?", System.Windows.Forms.MessageBoxButtons.YesNoCancel);
             if (result == System.Windows.Forms.DialogResult.Yes)
             {
                 // get rid of the old text
@@ -315,8 +314,7 @@ namespace PELRARO.E50LON
             tb_UnregisterResults.ForeColor = System.Drawing.Color.MidnightBlue;
 
             // verify that they're sure first, as this will unregister the plugin
-            DialogResult result = new DialogResult();
-            result = System.Windows.Forms.MessageBox.Show("Are You Sure You Want To Uninstall This Plugin?", "Sure about that?", System.Windows.Forms.MessageBoxButtons.YesNoCancel);
+            DialogResult result = System.Windows.Forms.MessageBox.Show("Are You Sure You Want To Uninstall This Plugin?", "Sure about that?", System.Windows.Forms.MessageBoxButtons.YesNoCancel);
             // Only Yes goes on. No, Cancel, or closing the box all close the form without
             // unregistering anything.
             if (result != System.Windows.Forms.DialogResult.Yes)
