@@ -595,8 +595,8 @@ namespace PELRARO.E50LON
             if (!evStopPolling.WaitOne(0) && (Interlocked.CompareExchange(ref pollTimerSyncPoint, 1, 0) == 0))
             {
                 // The first tick fires after the short due time; this swaps the interval to the
-                // real poll rate saved by RestartPollingTimer. The event is never reset here, so
-                // the interval is reassigned on every tick, which has no effect beyond the first.
+                // real poll rate saved by RestartPollingTimer. The event resets itself when
+                // WaitOne takes it, so the interval is reassigned on the first tick only.
                 if (evChangePollRate.WaitOne(0))
                     lock (Locker_EndingPollInterval)
                         PollingTimer.Interval = mEndingPollRate;

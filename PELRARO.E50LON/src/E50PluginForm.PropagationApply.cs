@@ -415,7 +415,6 @@ namespace PELRARO.E50LON
                     if (deviceActivityMode == 4 || 
                         deviceActivityMode == 12)
                     {
-                        // The box, like the status updates, goes through the Invoke helpers.
                         InvokeMessageBox(
                         "Propagation Settings Successfully Written to the " + sDeviceOrDatabase + ".",
                         "DEVICE/DATABASE WRITE SUCCESSFUL",
